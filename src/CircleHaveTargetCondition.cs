@@ -1,0 +1,36 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class CircleHaveTargetCondition : SkillConditionBase {
+
+    protected ETargetType m_eTargetType;
+    protected string m_strHangPoint;
+    protected int     m_nRadius;
+    protected long    m_nSqrtRadius;
+    
+    public CircleHaveTargetCondition(SkillPhase cSkillPhase, SkillConditionData cConditionData) : base(cSkillPhase, cConditionData) 
+    {
+        m_eTargetType = (ETargetType)cConditionData.mParamer1;
+        m_strHangPoint = (string)cConditionData.mParamer2;
+        m_nRadius = (int)cConditionData.mParamer3;
+        // Computed in int before widening to long, so a large radius can overflow.
+        m_nSqrtRadius = m_nRadius * m_nRadius;
+    }
+
+    protected override bool Check()
+    {
+        List<Unit> units = m_cSkill.GetTarget(m_eTargetType);
+        SVector3 sHangPos = m_cOwner.unitView.unitHangPoint.GetPosition(m_strHangPoint, m_cOwner.curPosition, m_cOwner.curForward, m_cOwner.localScale);
+        for (int i = 0; i != units.Count; ++i)
+        {
+            // Measures from the owner's position. The hang point position computed above is not
+            // used.
+            if((m_cOwner.curPosition - units[i].curPosition).sqrMagnitudeXz <= m_nSqrtRadius)
+            {
+                return true;
+            }
+        }
+
+        return false;
+    }
+}

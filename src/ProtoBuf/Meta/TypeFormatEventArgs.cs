@@ -1,0 +1,7 @@
+namespace ProtoBuf.Meta
+{
+    /// <summary>
+    /// Event signature for type-resolution assistance
+    /// </summary>
+    public delegate void TypeFormatEventHandler(object sender, TypeFormatEventArgs args);
+}
