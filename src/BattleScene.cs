@@ -210,7 +210,7 @@ public class BattleScene : Singleton<BattleScene>
     /// <param name="unit"></param>
     /// <param name="teamId"></param>
     /// <param name="isCaptain"></param>
-    public void SetUnitTeam(Unit unit, int teamId, bool isCaptain)
+    public void SetUnitTeam(Unit unit, int teamId, bool isCaptain = false)
     {
         // Re-joining the same team returns early, so isCaptain is ignored for a unit that is
         // already in that team.

@@ -29,8 +29,7 @@ public class CoreGamingStandAlone : IGamingSysComponent
 
             int heroCount = session.max_people;
             heroCount--;
-            // Uses != so a max_people of 0 never terminates this loop.
-            for (int i = 0; i != heroCount; ++i)
+            for (int i = 0; i < heroCount; ++i)
             {
                 bornPos = PvpTool.GenerateUnitBronPosition();
                 Singleton<BattleScene>.instance.pathFind.SamplePosition(ref bornPos, 30000);

@@ -83,7 +83,7 @@ public class CoreGamingSys : GamingSysBase
         // Seeds random and resets unit ids before base setup so every client generates the same
         // sequence.
         PvpTool.InitRandom(BattleInfo.randomSeed);
-        PvpTool.InitUnitId();
+        PvpTool.InitUnitId(0);
 
         base.OnFirstFrameRun(deltaTime);
 

@@ -68,7 +68,7 @@ public class LuaManager : Singleton<LuaManager> {
     /// Empty formula text gives 0 without touching Lua. A formula is compiled once per name as a
     /// global. Later calls under the same name reuse that function, whatever text they pass.
     /// </summary>
-    public int CallFomula(string strFormulaName, string strFomulaText, UnitAttr cCasterAttr, UnitAttr cDefenderAttr) {
+    public int CallFomula(string strFormulaName, string strFomulaText, UnitAttr cCasterAttr, UnitAttr cDefenderAttr = null) {
         if (string.IsNullOrEmpty(strFomulaText)) {
             return 0;
         }

@@ -121,14 +121,13 @@ public class Map
 	/// <summary>
 	/// Converts world x/z to row/column. Rows count downward from the top edge (centre.y + half
 	/// height), so a larger z gives a smaller row. centerPos.y holds the map's z centre here.
-	/// Integer division truncates toward zero, so points just outside the low edge can still map to
-	/// row or column 0.
 	/// </summary>
 	public Cell GetCellByWorldPos(SVector3 sLogicPos)
 	{
 		int num = (this.m_mapCenterPos.y + this.m_nHalfHeight - sLogicPos.z) / this.m_nCellSize;
 		int num2 = (sLogicPos.x - (this.m_mapCenterPos.x - this.m_nHalfWidth)) / this.m_nCellSize;
-		if (num < 0 || num >= this.rowCount || num2 < 0 || num2 >= this.columnCount)
+		// Truncation maps points up to a cell beyond the top or left edge to 0; they are off the map.
+		if (num < 0 || num >= this.rowCount || num2 < 0 || num2 >= this.columnCount || sLogicPos.z > this.m_mapCenterPos.y + this.m_nHalfHeight || sLogicPos.x < this.m_mapCenterPos.x - this.m_nHalfWidth)
 		{
 			return null;
 		}

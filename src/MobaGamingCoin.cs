@@ -355,6 +355,11 @@ public class MobaGamingCoin : IGamingSysComponent
         // coinLossMin if smaller.
         int lost = defence.unitAttr.coinLossRate * defence.unitAttr.coin/10000;
         lost = lost < defence.unitAttr.coinLossMin ? defence.unitAttr.coinLossMin : lost;
+        if (lost > defence.unitAttr.coin)
+        {
+            lost = defence.unitAttr.coin;
+        }
+        defence.unitAttr.coin -= lost;
 
         if (hitInfo.attack != null)
         {

@@ -10,7 +10,7 @@ public abstract class MsgExecute
     public abstract void ReqMoveForward(uint unId, SVector3 sMoveDir);
     public abstract void ReqStopMoveForward(uint unId);
     public abstract void ReqStopMove(uint unId);
-    public abstract void ReqForward(uint unId, SVector3 sForward, bool bImmediately);
+    public abstract void ReqForward(uint unId, SVector3 sForward, bool bImmediately = false);
     public abstract void ReqCreateUnit(ulong playerId, EUnitType unitType, int configId, SVector3 bornPosition);
     public abstract void ReqCastSpell(uint unId, int nSkillId, uint unTargetId, SVector3 sTargetPos, SVector3 sTargetDir);
     public abstract void ReqDoubleHitCastSpell(uint unId, int nSkillId, uint unTargetId, SVector3 sTargetPos, SVector3 sTargetDir);

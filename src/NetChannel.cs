@@ -178,8 +178,8 @@ public class NetChannel
             msg.actID = userId;
             msg.authCode = authCode;
             m_funcAuthCodeCallback = funcHandler;
-            AddMsgCallback((short)Proto.GameOpcode.S2CAuthCheckResult, CheckCodeResult, true);
-            client.SendMsg(msg, (short)Proto.GameOpcode.C2SAuthCheck);
+            AddMsgCallback((short)Proto.GameOpcode.S2C_AuthCheckResult, CheckCodeResult, true);
+            client.SendMsg(msg, (short)Proto.GameOpcode.C2S_AuthCheck);
         }
         else
         {
@@ -198,8 +198,8 @@ public class NetChannel
         msg.actID = m_userId;
         msg.authCode = m_nAuthCode;
         m_funcAuthCodeCallback = funcHandler;
-        AddMsgCallback((short)Proto.GameOpcode.S2CAuthCheckResult, CheckCodeResult, true);
-        client.SendMsg(msg, (short)Proto.GameOpcode.C2SAuthCheck);
+        AddMsgCallback((short)Proto.GameOpcode.S2C_AuthCheckResult, CheckCodeResult, true);
+        client.SendMsg(msg, (short)Proto.GameOpcode.C2S_AuthCheck);
     }
 
     public void RemoveCheckCodeCallback()
@@ -427,7 +427,7 @@ public class NetChannel
 
     bool CheckHeartBeat(short opcode)
     {
-        return m_bUseHeartBeat && (int)opcode == (int)Proto.GameOpcode.HeartBeat;
+        return m_bUseHeartBeat && (int)opcode == (int)Proto.GameOpcode.Msg_BatterHeartBeat;
     }
 
     public void EnqueueFrameData(int curFrameId, RecvData sData)
@@ -504,7 +504,7 @@ public class NetChannel
                 //记录发送心跳时间点
                 m_sLastHeartBeatTime = DateTime.Now;
                 m_fLastHeartBeatUnityTime = Time.time;
-                client.SendMsg(m_msgHertBeatData, (short)Proto.GameOpcode.HeartBeat);
+                client.SendMsg(m_msgHertBeatData, (short)Proto.GameOpcode.Msg_BatterHeartBeat);
             }
         }
     }
@@ -526,7 +526,7 @@ public class NetChannel
         // cannot reach the new attempt.
         client.CloseConnect();
         client.RemoveConnectCallback();
-        RemoveMsgCallback((short)Proto.GameOpcode.S2CAuthCheckResult, CheckCodeResult);
+        RemoveMsgCallback((short)Proto.GameOpcode.S2C_AuthCheckResult, CheckCodeResult);
         m_funcAuthCodeCallback = null;
 
         if (resultCode != 0 || m_nReconnectCount > MAX_RECONNECT_COUNT)

@@ -214,7 +214,7 @@ public class PvpLoginInfo
         {
             // leaveGameTime is divided by 1000, so it is taken as milliseconds; if it is integral,
             // the fraction is dropped before the float store.
-            m_curTime = CoreGamingSys.instance.leaveGameTime / 1000;
+            m_curTime = BattleInfo.coreGaming.leaveGameTime / 1000;
             int h, m, s;
             int t = (int)m_curTime;
             s = t % 60;
@@ -244,7 +244,7 @@ public class PvpLoginInfo
     {
         m_isGameStart = isStart;
         // Stores the raw millisecond value, unlike the seconds kept in m_curTime.
-        m_startTime = CoreGamingSys.instance.leaveGameTime;
+        m_startTime = BattleInfo.coreGaming.leaveGameTime;
     }
 
     public float realtime

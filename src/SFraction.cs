@@ -55,7 +55,11 @@ public struct SFraction
 			mobo = mom;
 			mom = t % mom;
 		}
-		//最大公约数
+		//最大公约数; its sign follows below's, so the sign ends up above
+		if ((mobo < 0) != (below < 0))
+		{
+			mobo = -mobo;
+		}
 		above /= mobo;
 		below /= mobo;
 	}

@@ -56,7 +56,7 @@ public class Skill
     private Dictionary<int, int> m_dicLevelToExp = new Dictionary<int, int>(); // 记录每个技能需要的经验值，<等级，持有的技能经验>
     private List<uint> m_lstHitUnit = new List<uint>();    // 记录已被击中单位
 
-    public Skill(Unit cUnit, int nId, bool bIsNormal)
+    public Skill(Unit cUnit, int nId, bool bIsNormal = false)
     {
         m_cOwner = cUnit;
         m_bIsNormalSkill = bIsNormal;

@@ -29,10 +29,10 @@ public class AnimationEvent : SkillEventBase{
         {
             return;
         }
-		// Elapsed time is measured from the phase start minus gwa, so the animation ends once that
+		// Elapsed time is measured from the phase start minus m_nStartTime, so the animation ends once that
 		// exceeds m_nAnimTime. The event closes the state by firing the trigger named after the
 		// animation with "_end" appended.
-		long   nTime = FrameSyncSys.time - m_cSkillPhase.startTime - gwa;
+		long   nTime = FrameSyncSys.time - m_cSkillPhase.startTime - m_nStartTime;
         if (nTime > m_nAnimTime)
         {
 			End();
@@ -86,7 +86,7 @@ public class AudioEvent : SkillEventBase
         {
             return;
         }
-        long nTime = FrameSyncSys.time - m_cSkillPhase.startTime - gwa;
+        long nTime = FrameSyncSys.time - m_cSkillPhase.startTime - m_nStartTime;
         if ( nTime > m_nAudioTime)
         {
             End();
@@ -348,7 +348,7 @@ public class EffectEvent : SkillEventBase{
 	}
     public override void UpdateImpl()
     { 
-        // The elapsed time here does not subtract gwa, unlike the animation and audio events.
+        // The elapsed time here does not subtract m_nStartTime, unlike the animation and audio events.
         if(FrameSyncSys.time - m_cSkillPhase.startTime >m_nLoopTime ){
 			End();
 		}

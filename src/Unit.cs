@@ -945,7 +945,7 @@ public abstract class Unit : ILogicObject, IPoolable
     /// 请求移动
     /// </summary>
     /// <param name="lstPath"></param>
-    public void ReqMove(List<SVector3> lstPath, bool changeForward, EMoveType eMoveType)
+    public void ReqMove(List<SVector3> lstPath, bool changeForward = true, EMoveType eMoveType = EMoveType.ENormal)
     {
         // When the move component refuses a move, nothing is sent and the request timestamps stay
         // as they were.

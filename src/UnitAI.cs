@@ -88,7 +88,7 @@ public class UnitAI : Behavior {
 	}
 
     /// <summary>
-    /// Listeners are told before the owner is replaced, so they can still read the old owner.
+    /// Listeners are told after the owner is replaced, so they re-read the new owner.
     /// Re-initialising with the same owner notifies nobody.
     /// </summary>
     public void Init(Unit owner)
@@ -96,10 +96,10 @@ public class UnitAI : Behavior {
 		StartWhenEnabled = false;
         m_bRunning = false;        
 		if (m_cOwner != owner) {
+            m_cOwner = owner;
             for (int i = 0; i < m_lstBehaviorListener.Count; i++) {
                 m_lstBehaviorListener[i].OnUnitChange();
             }
-            m_cOwner = owner;
 		}
     }
 

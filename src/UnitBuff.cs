@@ -24,7 +24,7 @@ public class UnitBuff
     /// <summary>
     /// 添加Buff
     /// </summary>
-    public Buff Add(int nId, int nResId, Skill cCastSkill)
+    public Buff Add(int nId, int nResId, Skill cCastSkill = null)
     {
         if (m_cOwner.isDie)
         {
@@ -178,6 +178,10 @@ public class UnitBuff
     {
         return CheckActionState((int)actionType);
     }          
+    public bool CheckActionState(EUnitState unitState)
+    {
+        return CheckActionState((int)unitState);
+    }
     public bool CheckActionState(int nAction)
     {
         foreach (KeyValuePair<int, Buff> kvp in m_dicBuff)

@@ -54,7 +54,7 @@ public class UnitView : MonoBehaviour
     }
 
     /// <summary>
-    /// Needs a UnitHangPoint on the same object, since its SetActive is called unguarded. The
+    /// Adds an empty UnitHangPoint when the model has none, since its SetActive is called unguarded. The
     /// UnitAnimation instance is reused across Init calls.
     /// </summary>
     public void Init(Unit unit)
@@ -70,7 +70,7 @@ public class UnitView : MonoBehaviour
         m_cUnitAnimation.Init(anim);
 
         // 初始化挂架
-        m_cUnitHangPoint = gameObject.GetComponent<UnitHangPoint>();
+        m_cUnitHangPoint = gameObject.AddComponentOnce<UnitHangPoint>();
 
         // 初始化被击
         m_cUnitHit = gameObject.AddComponentOnce<UnitHit>();
@@ -147,7 +147,7 @@ public class UnitView : MonoBehaviour
         }
     }
 
-    public void SetForward(Vector3 sForward, bool bImmediately)
+    public void SetForward(Vector3 sForward, bool bImmediately = false)
     {
         if (bImmediately)
         {

@@ -1,0 +1,135 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using Proto;
+using UdpKcp;
+using Xunit;
+
+public class NetTests
+{
+    static byte[] Sub(GameOpcode eOpcode, object objMsg)
+    {
+        MemoryStream cBody = new MemoryStream();
+        ProtoBuf.Serializer.Serialize(cBody, objMsg);
+        byte[] arrOut = new byte[4 + cBody.Length];
+        BitConverter.GetBytes((short)eOpcode).CopyTo(arrOut, 0);
+        BitConverter.GetBytes((short)cBody.Length).CopyTo(arrOut, 2);
+        cBody.ToArray().CopyTo(arrOut, 4);
+        return arrOut;
+    }
+
+    static void Pump(Func<bool> funDone)
+    {
+        for (int i = 0; i < 500 && !funDone(); ++i)
+        {
+            MainThreadRunner.instance.Update();
+            NetSys.instance.Update();
+            Thread.Sleep(10);
+        }
+    }
+
+    [Fact]
+    public void NetThreadSplitsImmediateAndFramePackets()
+    {
+        TcpListener cListener = new TcpListener(IPAddress.Loopback, 0);
+        cListener.Start();
+        NetChannel cChannel = NetSys.instance.CreateChannel(EChannelType.EWorldChannel);
+        bool bConnected = false;
+        cChannel.ConnectServer("127.0.0.1", ((IPEndPoint)cListener.LocalEndpoint).Port, b => bConnected = b);
+        NetThread cThread = new NetThread();
+        cThread.AddNetClient(cChannel.client);
+        cThread.Start();
+        Stream cServer = cListener.AcceptTcpClient().GetStream();
+        Pump(() => bConnected);
+
+        object objImmediate = null;
+        object objFramed = null;
+        cChannel.AddMsgCallback((short)GameOpcode.S2C_AuthCheckResult, o => objImmediate = o, true);
+        cChannel.AddMsgCallback((short)GameOpcode.C2S_AuthCheck, o => objFramed = o, true);
+        // [0][opcode][len][body], then frame 4 holding one message: [1][count][frameId][opcode][len][body].
+        byte[] arrImmediate = Sub(GameOpcode.S2C_AuthCheckResult, new S2C_AuthCheckResultData { result = 3 });
+        byte[] arrFramed = Sub(GameOpcode.C2S_AuthCheck, new C2S_AuthCheckData { actID = 42, authCode = 7 });
+        byte[] arrAll = new byte[] { 0 }.Concat(arrImmediate).Concat(new byte[] { 1, 1, 0, 4, 0, 0, 0 }).Concat(arrFramed).ToArray();
+        // Cut inside the first header, so the reader has to wait for the rest.
+        cServer.Write(arrAll, 0, 3);
+        Thread.Sleep(50);
+        cServer.Write(arrAll, 3, arrAll.Length - 3);
+        Pump(() => objImmediate != null && NetSys.instance.netFrameId == 5);
+
+        Assert.Equal(3, ((S2C_AuthCheckResultData)objImmediate).result);
+        Assert.Null(objFramed);
+        NetSys.instance.RunMsg(4);
+        Assert.Equal(42ul, ((C2S_AuthCheckData)objFramed).actID);
+        cThread.isOver = true;
+        cChannel.CloseConnect();
+        cListener.Stop();
+    }
+
+    class LossyLink : KcpOutput
+    {
+        public List<byte[]> mLstDatagram = new List<byte[]>();
+        Random m_cRandom;
+
+        public LossyLink(int nSeed)
+        {
+            m_cRandom = new Random(nSeed);
+        }
+
+        // Drops one datagram in five and slips the others in among the last few queued.
+        public override void output(ByteBuf msg, Kcp kcp, object user)
+        {
+            if (m_cRandom.Next(5) == 0)
+            {
+                return;
+            }
+            byte[] arrData = msg.GetRaw().Take(msg.ReadableBytes()).ToArray();
+            mLstDatagram.Insert(Math.Max(0, mLstDatagram.Count - m_cRandom.Next(3)), arrData);
+        }
+    }
+
+    [Fact]
+    public void KcpDeliversWholeMessagesInOrderOverLossyLink()
+    {
+        LossyLink cAtoB = new LossyLink(1);
+        LossyLink cBtoA = new LossyLink(2);
+        Kcp cA = new Kcp(1, cAtoB);
+        Kcp cB = new Kcp(1, cBtoA);
+        cA.NoDelay(1, 10, 2, 1);
+        cB.NoDelay(1, 10, 2, 1);
+        Random cRandom = new Random(3);
+        List<byte[]> lstSent = new List<byte[]>();
+        for (int i = 0; i < 100; ++i)
+        {
+            // Up to 3000 bytes: many messages span several segments.
+            byte[] arrMsg = new byte[1 + cRandom.Next(3000)];
+            cRandom.NextBytes(arrMsg);
+            lstSent.Add(arrMsg);
+            ByteBuf cBuf = new ByteBuf(arrMsg.Length);
+            cBuf.WriteBytes(arrMsg, 0, arrMsg.Length);
+            Assert.Equal(0, cA.Send(cBuf));
+        }
+
+        List<byte[]> lstGot = new List<byte[]>();
+        for (int nNow = 0; nNow < 60000 && lstGot.Count < lstSent.Count; nNow += 10)
+        {
+            cA.Update(nNow);
+            cB.Update(nNow);
+            cAtoB.mLstDatagram.ForEach(d => cB.Input(new ByteBuf(d)));
+            cAtoB.mLstDatagram.Clear();
+            cBtoA.mLstDatagram.ForEach(d => cA.Input(new ByteBuf(d)));
+            cBtoA.mLstDatagram.Clear();
+            int nSize;
+            while ((nSize = cB.PeekSize()) > 0)
+            {
+                ByteBuf cBuf = new ByteBuf(nSize);
+                Assert.Equal(nSize, cB.Receive(cBuf));
+                lstGot.Add(cBuf.GetRaw());
+            }
+        }
+        Assert.Equal(lstSent, lstGot);
+    }
+}
