@@ -9,11 +9,6 @@ public class BaseSubView : MonoBehaviour
     public string viewName;
     public ViewParam viewParam = new ViewParam();
 
-    public bool isOpen
-    {
-        get { return gameObject.activeSelf; }
-    }
-
     public void Open(ViewParam param)
     {
         viewParam.Copy(param);

@@ -16,7 +16,9 @@ public class BlowUpAffect : BuffAffectBase
 
         if(m_cBuff.duration > 0)
         {
-            m_nGraviteAcc = -m_nStartSpeed * 1000 / m_cBuff.duration;
+            // Gravity that brings the unit back to its start height when the buff ends
+            // (a negative one made the height grow for the whole buff).
+            m_nGraviteAcc = 2 * m_nStartSpeed * 1000 / m_cBuff.duration;
             m_nStartTime = FrameSyncSys.time;
         }
 

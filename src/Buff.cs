@@ -231,14 +231,14 @@ public class Buff : IPoolable
 
 
     /// <summary>
-    /// Called with the shifted mask from GetAffectState. ESpacialAnim is passed as a raw value, not
-    /// shifted.
+    /// Called with the shifted mask from GetAffectState. ESpacialAnim is tested as its mask too
+    /// (unshifted, 11 hit the EBanMove and EBanSpell bits, so a silence stopped the walk).
     /// </summary>
     private void AddActionState(int cType)
     {
         m_nBuffStateValue |= (int)cType;
 
-        if (CheckActionState((int)EBuffActionType.ESpacialAnim))
+        if (CheckActionState(1 << (int)EBuffActionType.ESpacialAnim))
         {
             m_cOwner.unitMove.Stop();
         }

@@ -27,8 +27,11 @@ public class HpAffect : EventAffectBase
         // skillLv must be set before the formula runs, because the formula reads it.
         DamageCalcVar.SetValue(m_cSkillEvent.skill.level);
 
-        // The formula name is keyed by skill id, event index and effect index, e.g. "HpAffect2_1".
-        string funName = Singleton<LuaManager>.instance.GetFomulaName(m_cSkillEvent.skill.id, "HpAffect" + m_cSkillEvent.index + "_"+index);
+        // The formula name is keyed by skill id, phase index, event index and effect index, e.g.
+        // "HpAffect1_2_1": the event index counts within its phase only, so without the phase two
+        // phases would share (and reuse) one compiled formula.
+        int nPhaseIdx = m_cSkillEvent.skill.skillData.mLstPhaseData.IndexOf(m_cSkillEvent.skillPhase.phaseData);
+        string funName = Singleton<LuaManager>.instance.GetFomulaName(m_cSkillEvent.skill.id, "HpAffect" + nPhaseIdx + "_" + m_cSkillEvent.index + "_"+index);
         int calcValue = Singleton<LuaManager>.instance.CallFomula(funName, m_strHpAffect, m_cSkillEvent.skill.owner.unitAttr, unit.unitAttr);
         //伤害
         if (calcValue > 0)

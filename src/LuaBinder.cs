@@ -46,6 +46,10 @@ public static class LuaBinder
         NetChannelWrap.Register(L);
         NetSysWrap.Register(L);
         PvpLoginInfoWrap.Register(L);
+        Singleton_AudioSysWrap.Register(L);
+        Singleton_CGameObjectPoolWrap.Register(L);
+        Singleton_CResourceSysWrap.Register(L);
+        Singleton_EffectManagerWrap.Register(L);
         Singleton_EventSysWrap.Register(L);
         Singleton_FrameSyncSysWrap.Register(L);
         Singleton_LocalStorageWrap.Register(L);

@@ -29,7 +29,7 @@ public class NetTClient : NetClient
 
         try
         {
-            m_cTcpClient.BeginConnect(strAddr, nPort, ConnectResultCallBack, this);
+            m_cTcpClient.BeginConnect(strAddr, nPort, ConnectResultCallBack, m_cTcpClient);
         }
         catch (Exception cError)
         {
@@ -96,14 +96,23 @@ public class NetTClient : NetClient
     private void ConnectResultCallBack(IAsyncResult asyncresult)
     {
         bool bSuccess = false;
-        if (m_cTcpClient.Connected)
+        // The client this attempt was made with; a refused connect throws here, on a pool thread.
+        TcpClient cTcpClient = (TcpClient)asyncresult.AsyncState;
+        try
+        {
+            cTcpClient.EndConnect(asyncresult);
+        }
+        catch (Exception)
+        {
+        }
+        if (cTcpClient.Connected)
         {
             // Disables Nagle so small frames go out immediately.
-            m_cTcpClient.NoDelay = true;
-            m_cTcpClient.SendTimeout = 3000;
-            m_cTcpClient.ReceiveTimeout = 3000;
+            cTcpClient.NoDelay = true;
+            cTcpClient.SendTimeout = 3000;
+            cTcpClient.ReceiveTimeout = 3000;
 
-            m_cNetworkStream = m_cTcpClient.GetStream();
+            m_cNetworkStream = cTcpClient.GetStream();
             bSuccess = true;
             m_bIsConnect = true;
             m_bNetError = false;
@@ -116,7 +125,5 @@ public class NetTClient : NetClient
                 m_funConnectResultHandler.Invoke(bSuccess);
             }
         });
-
-        m_cTcpClient.EndConnect(asyncresult);
     }
 }

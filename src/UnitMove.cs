@@ -148,6 +148,12 @@ public class UnitMove
         {
             return;
         }
+        // A walk ends once the unit may not move (ban move, a skill phase that forbids it).
+        if (CanStopMove() && !CanMove())
+        {
+            Stop();
+            return;
+        }
         long nStep = (long)m_nSpeed * nMillisecond / 1000;
         SVector3 sPos = m_cUnit.curPosition;
         while (true)

@@ -46,11 +46,6 @@ namespace LuaInterface
         {
             Lua.FromIntPtr(L).RawGetInteger(LuaRegistry.Index, m_nRef);
         }
-
-        public LuaState GetLuaState()
-        {
-            return m_cState;
-        }
     }
 
     public class LuaFunction : LuaBaseRef
@@ -223,16 +218,6 @@ namespace LuaInterface
         public string CheckString()
         {
             return ToLua.CheckString(L, ++m_nReadPos);
-        }
-
-        public double CheckNumber()
-        {
-            return LuaDLL.luaL_checknumber(L, ++m_nReadPos);
-        }
-
-        public bool CheckBoolean()
-        {
-            return LuaDLL.luaL_checkboolean(L, ++m_nReadPos);
         }
 
         public void EndPCall()

@@ -1,7 +1,7 @@
 // Stand-in for ToLua's LuaState: one Lua 5.4 state (KeraLua), the class tables the wraps fill, C#
 // objects as userdata, and running scripts. A C# function never raises a Lua error itself: the
 // trampoline returns (false, message) and a small Lua wrapper calls error(), so no longjmp crosses
-// C# frames.
+// C# frames. Lua's print writes to UnityEngine.Debug.Log.
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -11,7 +11,7 @@ using KeraLua;
 
 namespace LuaInterface
 {
-    public class LuaState : IDisposable
+    public class LuaState
     {
         // index/newindex walk the class chain: raw field, then .get/.set, then the base table.
         const string Bootstrap = @"
@@ -67,8 +67,13 @@ local function inherit(list)
 end
 function typeof(t) return rawget(t, '.type') end
 local searchers = package.searchers
-return index, newindex, wrap, inherit, setmetatable({}, { __mode = 'v' }), {}, function(loader)
+return index, newindex, wrap, inherit, setmetatable({}, { __mode = 'v' }), {}, function(loader, log)
     table.insert(searchers, 2, loader)
+    print = function(...)
+        local t = table.pack(...)
+        for i = 1, t.n do t[i] = tostring(t[i]) end
+        log(table.concat(t, '\t'))
+    end
 end
 ";
         internal const int ErrorMark = -1;
@@ -125,7 +130,8 @@ end
             l.Pop(1);
             l.RawGetInteger(LuaRegistry.Index, nSearcherRef);
             PushCSFunction(LoadModule);
-            l.Call(1, 0);
+            PushCSFunction(Print);
+            l.Call(2, 0);
             l.Unref(LuaRegistry.Index, nSearcherRef);
         }
 
@@ -488,11 +494,6 @@ end
             return bOurs ? m_lstObjects[Marshal.ReadInt32(l.ToUserData(index))] : null;
         }
 
-        internal int ObjectCount
-        {
-            get { return m_dicObjectIds.Count; }
-        }
-
         sealed class IdComparer : IEqualityComparer<object>
         {
             public new bool Equals(object a, object b)
@@ -557,6 +558,13 @@ end
                 return ErrorMark;
             }
             return 1;
+        }
+
+        /// <summary>Lua's print goes to the engine log, like ToLua's.</summary>
+        static int Print(IntPtr L)
+        {
+            UnityEngine.Debug.Log(ToLua.CheckString(L, 1));
+            return 0;
         }
 
         // ---- running ----
@@ -699,20 +707,6 @@ end
                 ToLua.Push(m_pMain, value);
                 m_cLua.RawSet(-3);
                 m_cLua.SetTop(top);
-            }
-        }
-
-        public void Dispose()
-        {
-            if (m_cLua != null)
-            {
-                m_cLua.Close();
-                s_dicStates.Remove(m_pMain);
-                if (s_cLast == this)
-                {
-                    s_cLast = null;
-                }
-                m_cLua = null;
             }
         }
     }

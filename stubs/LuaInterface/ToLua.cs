@@ -139,11 +139,6 @@ namespace LuaInterface
             PushObject(L, t);
         }
 
-        public static void Push(IntPtr L, LuaBaseRef r)
-        {
-            Push(L, (object)r);
-        }
-
         public static void Push(IntPtr L, UnityEngine.Object obj)
         {
             // A destroyed engine object compares equal to null and goes to Lua as nil.
@@ -376,8 +371,9 @@ namespace LuaInterface
         [MonoPInvokeCallback(typeof(LuaCSFunction))]
         public static int op_ToString(IntPtr L)
         {
+            // Lua 5.4 wants a string back, so a value with no C# object (a class table) gives its type name.
             object o = ToObject(L, 1);
-            LuaDLL.lua_pushstring(L, o == null ? null : o.ToString());
+            LuaDLL.lua_pushstring(L, o == null ? LuaDLL.TypeName(L, 1) : o.ToString());
             return 1;
         }
 

@@ -15,7 +15,7 @@ namespace UnityStandIn
         private static readonly List<MonoBehaviour> s_lstBehaviours = new List<MonoBehaviour>();
         private static readonly List<GameObject> s_lstRoots = new List<GameObject>();
         private static readonly List<Coroutine> s_lstCoroutines = new List<Coroutine>();
-        private static readonly List<KeyValuePair<UnityEngine.Object, float>> s_lstDestroy = new List<KeyValuePair<UnityEngine.Object, float>>();
+        private static readonly List<UnityEngine.Object> s_lstDestroy = new List<UnityEngine.Object>();
         private static readonly Dictionary<System.Type, Dictionary<string, MethodInfo>> s_dicMessages = new Dictionary<System.Type, Dictionary<string, MethodInfo>>();
         private static readonly List<Action> s_lstNextFrame = new List<Action>();
         private static float s_fFixedAccum;
@@ -43,8 +43,9 @@ namespace UnityStandIn
             set { Application.s_strPersistentDataPath = value; }
         }
 
-        // One frame: Start for new behaviours, FixedUpdate (fixed steps), Update, coroutines,
-        // LateUpdate, then the destroys that came due. deltaTime is real seconds (scaled by Time.timeScale).
+        // One frame: scene loads asked for last frame, Start for new behaviours, FixedUpdate (fixed
+        // steps), Update, coroutines, LateUpdate, then the requested destroys. deltaTime is real
+        // seconds (scaled by Time.timeScale).
         public static void RunFrame(float deltaTime)
         {
             Time.BeginFrame(deltaTime);
@@ -120,11 +121,6 @@ namespace UnityStandIn
         internal static void AtNextFrame(Action a)
         {
             s_lstNextFrame.Add(a);
-        }
-
-        internal static IEnumerable<GameObject> RootObjects()
-        {
-            return s_lstRoots.ToArray();
         }
 
         internal static void AddRoot(GameObject go)
@@ -417,25 +413,21 @@ namespace UnityStandIn
 
         // ---- destroy ----
 
-        internal static void RequestDestroy(UnityEngine.Object obj, float fDelay)
+        internal static void RequestDestroy(UnityEngine.Object obj)
         {
             if ((object)obj != null)
             {
-                s_lstDestroy.Add(new KeyValuePair<UnityEngine.Object, float>(obj, Time.time + fDelay));
+                s_lstDestroy.Add(obj);
             }
         }
 
         private static void ProcessDestroys()
         {
-            if (s_lstDestroy.Count > 0)
+            UnityEngine.Object[] arrDue = s_lstDestroy.ToArray();
+            s_lstDestroy.Clear();
+            foreach (UnityEngine.Object obj in arrDue)
             {
-                float fNow = Time.time;
-                List<KeyValuePair<UnityEngine.Object, float>> lstDue = s_lstDestroy.FindAll(kv => kv.Value <= fNow);
-                s_lstDestroy.RemoveAll(kv => kv.Value <= fNow);
-                foreach (KeyValuePair<UnityEngine.Object, float> kv in lstDue)
-                {
-                    DestroyNow(kv.Key);
-                }
+                DestroyNow(obj);
             }
             s_lstBehaviours.RemoveAll(b => b.m_bDestroyed);
         }
@@ -550,8 +542,6 @@ namespace UnityStandIn
             GameObject dst = new GameObject(src.m_strName);
             dst.m_bCloning = true;
             dst.m_bActiveSelf = src.m_bActiveSelf;
-            dst.tag = src.tag;
-            dst.layer = src.layer;
             Transform t = dst.m_cTransform.ReplaceWith(src.m_cTransform.GetType());
             map[src] = dst;
             map[src.m_cTransform] = t;

@@ -25,11 +25,6 @@ namespace UnityEngine
         }
     }
 
-    [AttributeUsage(AttributeTargets.Class)]
-    public sealed class DisallowMultipleComponent : Attribute
-    {
-    }
-
     public class Object
     {
         [NonSerialized] internal string m_strName = string.Empty;
@@ -56,11 +51,6 @@ namespace UnityEngine
             Object o = (Object)MemberwiseClone();
             o.m_bDestroyed = false;
             return o;
-        }
-
-        public int GetInstanceID()
-        {
-            return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this);
         }
 
         public override string ToString()
@@ -115,42 +105,10 @@ namespace UnityEngine
             return SceneCloner.Clone(original, null);
         }
 
-        public static Object Instantiate(Object original, Transform parent)
-        {
-            return SceneCloner.Clone(original, parent);
-        }
-
-        public static T Instantiate<T>(T original) where T : Object
-        {
-            return (T)SceneCloner.Clone(original, null);
-        }
-
-        public static T Instantiate<T>(T original, Transform parent) where T : Object
-        {
-            return (T)SceneCloner.Clone(original, parent);
-        }
-
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-        {
-            Object o = SceneCloner.Clone(original, null);
-            Transform t = o is GameObject ? ((GameObject)o).transform : (o as Component)?.transform;
-            if (t != null)
-            {
-                t.position = position;
-                t.rotation = rotation;
-            }
-            return o;
-        }
-
         // Takes effect at the end of the frame (OnDestroy then).
         public static void Destroy(Object obj)
         {
-            EngineLoop.RequestDestroy(obj, 0f);
-        }
-
-        public static void Destroy(Object obj, float t)
-        {
-            EngineLoop.RequestDestroy(obj, t);
+            EngineLoop.RequestDestroy(obj);
         }
 
         public static void DestroyImmediate(Object obj)
@@ -166,10 +124,6 @@ namespace UnityEngine
 
     public class ScriptableObject : Object
     {
-        public static T CreateInstance<T>() where T : ScriptableObject
-        {
-            return (T)Activator.CreateInstance(typeof(T), true);
-        }
     }
 
     public sealed class GameObject : Object
@@ -191,21 +145,6 @@ namespace UnityEngine
             m_strName = name;
             AttachTransform(new Transform());
             EngineLoop.AddRoot(this);
-        }
-
-        public GameObject(string name, params System.Type[] components)
-        {
-            m_strName = name;
-            System.Type tTrans = Array.Find(components, t => typeof(Transform).IsAssignableFrom(t));
-            AttachTransform(tTrans != null ? (Transform)Activator.CreateInstance(tTrans, true) : new Transform());
-            EngineLoop.AddRoot(this);
-            foreach (System.Type t in components)
-            {
-                if (t != tTrans)
-                {
-                    AddComponent(t);
-                }
-            }
         }
 
         internal static GameObject CreateAsset(string name)
@@ -247,10 +186,6 @@ namespace UnityEngine
             }
         }
 
-        public string tag { get; set; } = "Untagged";
-
-        public int layer { get; set; }
-
         public void SetActive(bool value)
         {
             if (value == m_bActiveSelf)
@@ -271,7 +206,7 @@ namespace UnityEngine
         {
             foreach (RequireComponent req in componentType.GetCustomAttributes(typeof(RequireComponent), true))
             {
-                if (req.m_Type0 != null && GetComponent(req.m_Type0) == null)
+                if (req.m_Type0 != null && !m_lstComponents.Exists(c => req.m_Type0.IsInstanceOfType(c) && !c.m_bDestroyed))
                 {
                     AddComponent(req.m_Type0);
                 }
@@ -299,25 +234,6 @@ namespace UnityEngine
             return default(T);
         }
 
-        public Component GetComponent(System.Type type)
-        {
-            foreach (Component c in m_lstComponents)
-            {
-                if (type.IsInstanceOfType(c) && !c.m_bDestroyed)
-                {
-                    return c;
-                }
-            }
-            return null;
-        }
-
-        public T[] GetComponents<T>()
-        {
-            List<T> lst = new List<T>();
-            CollectComponents(lst);
-            return lst.ToArray();
-        }
-
         internal void CollectComponents<T>(List<T> lst)
         {
             foreach (Component c in m_lstComponents)
@@ -331,73 +247,29 @@ namespace UnityEngine
 
         public T GetComponentInChildren<T>()
         {
-            return GetComponentInChildren<T>(false);
-        }
-
-        public T GetComponentInChildren<T>(bool includeInactive)
-        {
-            T[] arr = GetComponentsInChildren<T>(includeInactive);
+            T[] arr = GetComponentsInChildren<T>();
             return arr.Length > 0 ? arr[0] : default(T);
         }
 
+        // Active objects only (Unity's default), starting with this one.
         public T[] GetComponentsInChildren<T>()
         {
-            return GetComponentsInChildren<T>(false);
-        }
-
-        public T[] GetComponentsInChildren<T>(bool includeInactive)
-        {
             List<T> lst = new List<T>();
-            CollectInChildren(m_cTransform, lst, includeInactive);
+            CollectInChildren(m_cTransform, lst);
             return lst.ToArray();
         }
 
-        private static void CollectInChildren<T>(Transform t, List<T> lst, bool includeInactive)
+        private static void CollectInChildren<T>(Transform t, List<T> lst)
         {
-            if (!includeInactive && !t.m_cGameObject.m_bActiveSelf)
+            if (!t.m_cGameObject.m_bActiveSelf)
             {
                 return;
             }
             t.m_cGameObject.CollectComponents(lst);
             foreach (Transform child in t.m_lstChildren)
             {
-                CollectInChildren(child, lst, includeInactive);
+                CollectInChildren(child, lst);
             }
-        }
-
-        public T GetComponentInParent<T>()
-        {
-            for (Transform t = m_cTransform; t != null; t = t.m_cParent)
-            {
-                T c = t.m_cGameObject.GetComponent<T>();
-                if (c != null)
-                {
-                    return c;
-                }
-            }
-            return default(T);
-        }
-
-        // Searches the whole running scene by name, or by path "a/b" from a root object.
-        public static GameObject Find(string name)
-        {
-            string[] parts = name.TrimStart('/').Split(new char[] { '/' }, 2);
-            foreach (GameObject go in EngineLoop.RootObjects())
-            {
-                if (go.m_strName == parts[0] && go.activeInHierarchy)
-                {
-                    if (parts.Length == 1)
-                    {
-                        return go;
-                    }
-                    Transform t = go.m_cTransform.Find(parts[1]);
-                    if (t != null && t.m_cGameObject.activeInHierarchy)
-                    {
-                        return t.m_cGameObject;
-                    }
-                }
-            }
-            return null;
         }
     }
 
@@ -432,50 +304,19 @@ namespace UnityEngine
             }
         }
 
-        public string tag
-        {
-            get { return m_cGameObject.tag; }
-            set { m_cGameObject.tag = value; }
-        }
-
         public T GetComponent<T>()
         {
             return m_cGameObject.GetComponent<T>();
         }
 
-        public Component GetComponent(System.Type type)
-        {
-            return m_cGameObject.GetComponent(type);
-        }
-
-        public T[] GetComponents<T>()
-        {
-            return m_cGameObject.GetComponents<T>();
-        }
-
         public T GetComponentInChildren<T>()
         {
-            return m_cGameObject.GetComponentInChildren<T>(false);
-        }
-
-        public T GetComponentInChildren<T>(bool includeInactive)
-        {
-            return m_cGameObject.GetComponentInChildren<T>(includeInactive);
+            return m_cGameObject.GetComponentInChildren<T>();
         }
 
         public T[] GetComponentsInChildren<T>()
         {
-            return m_cGameObject.GetComponentsInChildren<T>(false);
-        }
-
-        public T[] GetComponentsInChildren<T>(bool includeInactive)
-        {
-            return m_cGameObject.GetComponentsInChildren<T>(includeInactive);
-        }
-
-        public T GetComponentInParent<T>()
-        {
-            return m_cGameObject.GetComponentInParent<T>();
+            return m_cGameObject.GetComponentsInChildren<T>();
         }
     }
 
@@ -496,11 +337,6 @@ namespace UnityEngine
                 EngineLoop.EnabledChanged(this);
             }
         }
-
-        public bool isActiveAndEnabled
-        {
-            get { return m_bEnabled && m_cGameObject != null && m_cGameObject.activeInHierarchy; }
-        }
     }
 
     public class MonoBehaviour : Behaviour
@@ -515,29 +351,6 @@ namespace UnityEngine
         public Coroutine StartCoroutine(IEnumerator routine)
         {
             return EngineLoop.StartCoroutine(this, routine);
-        }
-
-        public void StopCoroutine(Coroutine routine)
-        {
-            if (routine != null)
-            {
-                routine.m_bDone = true;
-            }
-        }
-
-        public void StopCoroutine(IEnumerator routine)
-        {
-            EngineLoop.StopCoroutines(this, routine);
-        }
-
-        public void StopAllCoroutines()
-        {
-            EngineLoop.StopCoroutines(this, null);
-        }
-
-        public static void print(object message)
-        {
-            Debug.Log(message);
         }
     }
 
@@ -565,10 +378,6 @@ namespace UnityEngine
         }
     }
 
-    public sealed class WaitForEndOfFrame : YieldInstruction
-    {
-    }
-
     public abstract class CustomYieldInstruction : IEnumerator
     {
         public abstract bool keepWaiting { get; }
@@ -591,20 +400,10 @@ namespace UnityEngine
     public class AsyncOperation : YieldInstruction
     {
         internal bool m_bDone = true;
-        internal float m_fProgress = 1f;
 
         public bool isDone
         {
             get { return m_bDone; }
         }
-
-        public float progress
-        {
-            get { return m_fProgress; }
-        }
-
-        public bool allowSceneActivation { get; set; } = true;
-
-        public int priority { get; set; }
     }
 }

@@ -1,19 +1,12 @@
 // Stand-in for Unity's Transform and RectTransform: the scene hierarchy (parent/children, Find by
 // "a/b" path) and local <-> world position, rotation and scale, in Unity's left-handed convention.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using UnityStandIn;
 
 namespace UnityEngine
 {
-    public enum Space
-    {
-        World,
-        Self
-    }
-
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         [NonSerialized] internal Transform m_cParent;
         [NonSerialized] internal List<Transform> m_lstChildren = new List<Transform>();
@@ -29,19 +22,6 @@ namespace UnityEngine
             set { SetParent(value, true); }
         }
 
-        public Transform root
-        {
-            get
-            {
-                Transform t = this;
-                while (t.m_cParent != null)
-                {
-                    t = t.m_cParent;
-                }
-                return t;
-            }
-        }
-
         public int childCount
         {
             get { return m_lstChildren.Count; }
@@ -50,11 +30,6 @@ namespace UnityEngine
         public Transform GetChild(int index)
         {
             return m_lstChildren[index];
-        }
-
-        public void SetParent(Transform parent)
-        {
-            SetParent(parent, true);
         }
 
         public void SetParent(Transform parent, bool worldPositionStays)
@@ -123,60 +98,6 @@ namespace UnityEngine
             return t;
         }
 
-        public Transform FindChild(string n)
-        {
-            return Find(n);
-        }
-
-        public bool IsChildOf(Transform parent)
-        {
-            for (Transform t = this; t != null; t = t.m_cParent)
-            {
-                if (t == parent)
-                {
-                    return true;
-                }
-            }
-            return false;
-        }
-
-        public int GetSiblingIndex()
-        {
-            return m_cParent != null ? m_cParent.m_lstChildren.IndexOf(this) : 0;
-        }
-
-        public void SetSiblingIndex(int index)
-        {
-            if (m_cParent != null)
-            {
-                m_cParent.m_lstChildren.Remove(this);
-                m_cParent.m_lstChildren.Insert(Math.Max(0, Math.Min(index, m_cParent.m_lstChildren.Count)), this);
-            }
-        }
-
-        public void SetAsFirstSibling()
-        {
-            SetSiblingIndex(0);
-        }
-
-        public void SetAsLastSibling()
-        {
-            SetSiblingIndex(int.MaxValue);
-        }
-
-        public void DetachChildren()
-        {
-            foreach (Transform child in m_lstChildren.ToArray())
-            {
-                child.SetParent(null, true);
-            }
-        }
-
-        public IEnumerator GetEnumerator()
-        {
-            return m_lstChildren.ToArray().GetEnumerator();
-        }
-
         // AddComponent<RectTransform>() on an object with a plain Transform swaps it in place.
         internal Transform ReplaceWith(System.Type type)
         {
@@ -214,7 +135,7 @@ namespace UnityEngine
             set { m_vLocalPosition = value; }
         }
 
-        public Quaternion localRotation
+        internal Quaternion localRotation
         {
             get { return m_qLocalRotation; }
             set { m_qLocalRotation = value; }
@@ -240,7 +161,7 @@ namespace UnityEngine
             set { m_vLocalPosition = m_cParent == null ? value : m_cParent.InverseTransformPoint(value); }
         }
 
-        public Quaternion rotation
+        internal Quaternion rotation
         {
             get { return m_cParent == null ? m_qLocalRotation : m_cParent.rotation * m_qLocalRotation; }
             set { m_qLocalRotation = m_cParent == null ? value : Quaternion.Inverse(m_cParent.rotation) * value; }
@@ -252,7 +173,7 @@ namespace UnityEngine
             set { rotation = Quaternion.Euler(value); }
         }
 
-        public Vector3 lossyScale
+        internal Vector3 lossyScale
         {
             get { return m_cParent == null ? m_vLocalScale : Vector3.Scale(m_cParent.lossyScale, m_vLocalScale); }
         }
@@ -260,125 +181,40 @@ namespace UnityEngine
         public Vector3 forward
         {
             get { return rotation * Vector3.forward; }
-            set { rotation = Quaternion.LookRotation(value); }
+            set { rotation = Quaternion.LookRotation(value, Vector3.up); }
         }
 
-        public Vector3 up
-        {
-            get { return rotation * Vector3.up; }
-            set { rotation = Quaternion.FromToRotation(Vector3.up, value); }
-        }
-
-        public Vector3 right
-        {
-            get { return rotation * Vector3.right; }
-            set { rotation = Quaternion.FromToRotation(Vector3.right, value); }
-        }
-
-        public Vector3 TransformPoint(Vector3 position)
+        internal Vector3 TransformPoint(Vector3 position)
         {
             Vector3 v = m_qLocalRotation * Vector3.Scale(m_vLocalScale, position) + m_vLocalPosition;
             return m_cParent == null ? v : m_cParent.TransformPoint(v);
         }
 
-        public Vector3 InverseTransformPoint(Vector3 position)
+        internal Vector3 InverseTransformPoint(Vector3 position)
         {
             Vector3 v = m_cParent == null ? position : m_cParent.InverseTransformPoint(position);
             v = Quaternion.Inverse(m_qLocalRotation) * (v - m_vLocalPosition);
             return new Vector3(SafeDiv(v.x, m_vLocalScale.x), SafeDiv(v.y, m_vLocalScale.y), SafeDiv(v.z, m_vLocalScale.z));
         }
 
-        public Vector3 TransformDirection(Vector3 direction)
-        {
-            return rotation * direction;
-        }
-
-        public Vector3 InverseTransformDirection(Vector3 direction)
-        {
-            return Quaternion.Inverse(rotation) * direction;
-        }
-
-        public void SetPositionAndRotation(Vector3 position, Quaternion rotation)
-        {
-            this.position = position;
-            this.rotation = rotation;
-        }
-
-        public void Translate(Vector3 translation)
-        {
-            position = position + rotation * translation;
-        }
-
-        public void Translate(Vector3 translation, Space relativeTo)
-        {
-            position = position + (relativeTo == Space.Self ? rotation * translation : translation);
-        }
-
+        // Unity's Rotate(axis, angle) turns about the axis in local space.
         public void Rotate(Vector3 axis, float angle)
         {
-            Rotate(axis, angle, Space.Self);
-        }
-
-        public void Rotate(Vector3 axis, float angle, Space relativeTo)
-        {
-            Quaternion q = Quaternion.AngleAxis(angle, axis);
-            if (relativeTo == Space.Self)
-            {
-                m_qLocalRotation = m_qLocalRotation * q;
-            }
-            else
-            {
-                rotation = q * rotation;
-            }
-        }
-
-        public void Rotate(Vector3 eulers)
-        {
-            m_qLocalRotation = m_qLocalRotation * Quaternion.Euler(eulers);
+            m_qLocalRotation = m_qLocalRotation * Quaternion.AngleAxis(angle, axis);
         }
 
         public void LookAt(Vector3 worldPosition)
         {
-            LookAt(worldPosition, Vector3.up);
-        }
-
-        public void LookAt(Vector3 worldPosition, Vector3 worldUp)
-        {
             Vector3 dir = worldPosition - position;
             if (dir.sqrMagnitude > 0f)
             {
-                rotation = Quaternion.LookRotation(dir, worldUp);
+                rotation = Quaternion.LookRotation(dir, Vector3.up);
             }
-        }
-
-        public void LookAt(Transform target)
-        {
-            LookAt(target.position, Vector3.up);
         }
     }
 
     public sealed class RectTransform : Transform
     {
         public delegate void ReapplyDrivenProperties(RectTransform driven);
-
-        public Vector2 sizeDelta { get; set; } = new Vector2(100f, 100f);
-
-        public Vector2 anchorMin { get; set; } = new Vector2(0.5f, 0.5f);
-
-        public Vector2 anchorMax { get; set; } = new Vector2(0.5f, 0.5f);
-
-        public Vector2 pivot { get; set; } = new Vector2(0.5f, 0.5f);
-
-        // Anchors are not laid out: the anchored position is the local position in the plane.
-        public Vector2 anchoredPosition
-        {
-            get { return new Vector2(m_vLocalPosition.x, m_vLocalPosition.y); }
-            set { m_vLocalPosition = new Vector3(value.x, value.y, m_vLocalPosition.z); }
-        }
-
-        public Rect rect
-        {
-            get { return new Rect(-sizeDelta.x * pivot.x, -sizeDelta.y * pivot.y, sizeDelta.x, sizeDelta.y); }
-        }
     }
 }

@@ -1,7 +1,7 @@
 // Stand-in for Unity's UI layer and scene management: UnityEngine.Events (UnityAction, UnityEvent with
-// real listeners), UnityEngine.EventSystems (pointer event data, EventTrigger, handler interfaces),
-// UnityEngine.UI (Graphic, Text, Image, Button, InputField, GraphicRaycaster: values kept, nothing
-// drawn), UnityEngine.SceneManagement (the active scene's name only; scenes are not written) and the
+// real listeners), UnityEngine.EventSystems (pointer event data, EventTrigger), UnityEngine.UI (Graphic,
+// Text, Image, Button, InputField, GraphicRaycaster: values kept, nothing drawn),
+// UnityEngine.SceneManagement (the active scene's name only; scenes are not written) and the
 // UnityEngine.Networking namespace.
 using System;
 using System.Collections.Generic;
@@ -16,8 +16,6 @@ namespace UnityEngine.Events
 
     public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
 
-    public delegate void UnityAction<T0, T1, T2>(T0 arg0, T1 arg1, T2 arg2);
-
     [Serializable]
     public abstract class UnityEventBase
     {
@@ -26,21 +24,12 @@ namespace UnityEngine.Events
     [Serializable]
     public class UnityEvent : UnityEventBase
     {
+        // Listeners added at run time are not copied by Instantiate.
         [NonSerialized] private List<UnityAction> m_lstCalls = new List<UnityAction>();
 
         public void AddListener(UnityAction call)
         {
             m_lstCalls.Add(call);
-        }
-
-        public void RemoveListener(UnityAction call)
-        {
-            m_lstCalls.Remove(call);
-        }
-
-        public void RemoveAllListeners()
-        {
-            m_lstCalls.Clear();
         }
 
         public void Invoke()
@@ -51,47 +40,12 @@ namespace UnityEngine.Events
             }
         }
     }
-
-    [Serializable]
-    public abstract class UnityEvent<T0> : UnityEventBase
-    {
-        [NonSerialized] private List<UnityAction<T0>> m_lstCalls = new List<UnityAction<T0>>();
-
-        public void AddListener(UnityAction<T0> call)
-        {
-            m_lstCalls.Add(call);
-        }
-
-        public void RemoveListener(UnityAction<T0> call)
-        {
-            m_lstCalls.Remove(call);
-        }
-
-        public void RemoveAllListeners()
-        {
-            m_lstCalls.Clear();
-        }
-
-        public void Invoke(T0 arg0)
-        {
-            foreach (UnityAction<T0> call in m_lstCalls.ToArray())
-            {
-                call(arg0);
-            }
-        }
-    }
 }
 
 namespace UnityEngine.EventSystems
 {
     public abstract class AbstractEventData
     {
-        public bool used { get; private set; }
-
-        public virtual void Use()
-        {
-            used = true;
-        }
     }
 
     public class BaseEventData : AbstractEventData
@@ -99,76 +53,19 @@ namespace UnityEngine.EventSystems
         public BaseEventData(EventSystem eventSystem)
         {
         }
-
-        public GameObject selectedObject { get; set; }
     }
 
     public class PointerEventData : BaseEventData
     {
-        public enum InputButton
-        {
-            Left,
-            Right,
-            Middle
-        }
-
         public PointerEventData(EventSystem eventSystem) : base(eventSystem)
         {
         }
 
-        public int pointerId { get; set; }
         public Vector2 position { get; set; }
+
         public Vector2 delta { get; set; }
+
         public Vector2 pressPosition { get; set; }
-        public int clickCount { get; set; }
-        public InputButton button { get; set; }
-        public GameObject pointerPress { get; set; }
-        public GameObject pointerEnter { get; set; }
-        public bool dragging { get; set; }
-    }
-
-    public interface IEventSystemHandler
-    {
-    }
-
-    public interface IPointerEnterHandler : IEventSystemHandler
-    {
-        void OnPointerEnter(PointerEventData eventData);
-    }
-
-    public interface IPointerExitHandler : IEventSystemHandler
-    {
-        void OnPointerExit(PointerEventData eventData);
-    }
-
-    public interface IPointerDownHandler : IEventSystemHandler
-    {
-        void OnPointerDown(PointerEventData eventData);
-    }
-
-    public interface IPointerUpHandler : IEventSystemHandler
-    {
-        void OnPointerUp(PointerEventData eventData);
-    }
-
-    public interface IPointerClickHandler : IEventSystemHandler
-    {
-        void OnPointerClick(PointerEventData eventData);
-    }
-
-    public interface IBeginDragHandler : IEventSystemHandler
-    {
-        void OnBeginDrag(PointerEventData eventData);
-    }
-
-    public interface IDragHandler : IEventSystemHandler
-    {
-        void OnDrag(PointerEventData eventData);
-    }
-
-    public interface IEndDragHandler : IEventSystemHandler
-    {
-        void OnEndDrag(PointerEventData eventData);
     }
 
     public abstract class UIBehaviour : MonoBehaviour
@@ -177,7 +74,6 @@ namespace UnityEngine.EventSystems
 
     public class EventSystem : UIBehaviour
     {
-        public static EventSystem current { get; set; }
     }
 
     public abstract class BaseRaycaster : UIBehaviour
@@ -186,15 +82,10 @@ namespace UnityEngine.EventSystems
         {
             get { return int.MinValue; }
         }
-
-        public virtual int renderOrderPriority
-        {
-            get { return int.MinValue; }
-        }
     }
 
-    public class EventTrigger : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler, IPointerDownHandler, IPointerUpHandler,
-        IPointerClickHandler, IBeginDragHandler, IDragHandler, IEndDragHandler
+    // No input system: the handlers run when called.
+    public class EventTrigger : MonoBehaviour
     {
         public virtual void OnPointerEnter(PointerEventData eventData) { }
         public virtual void OnPointerExit(PointerEventData eventData) { }
@@ -214,15 +105,6 @@ namespace UnityEngine.UI
         private static Material s_cDefaultMaterial;
         private Material m_cMaterial;
 
-        public Color color { get; set; } = Color.white;
-
-        public bool raycastTarget { get; set; } = true;
-
-        public RectTransform rectTransform
-        {
-            get { return transform as RectTransform; }
-        }
-
         // Never null: without one set, the shared default UI material.
         public virtual Material material
         {
@@ -234,7 +116,7 @@ namespace UnityEngine.UI
                 }
                 if (s_cDefaultMaterial == null)
                 {
-                    s_cDefaultMaterial = new Material((Shader)null) { name = "Default UI Material" };
+                    s_cDefaultMaterial = new Material { name = "Default UI Material" };
                 }
                 return s_cDefaultMaterial;
             }
@@ -249,25 +131,15 @@ namespace UnityEngine.UI
     public class Text : MaskableGraphic
     {
         public virtual string text { get; set; } = string.Empty;
-
-        public int fontSize { get; set; } = 14;
     }
 
     public class Image : MaskableGraphic
     {
         public Sprite sprite { get; set; }
-
-        public float fillAmount { get; set; } = 1f;
-    }
-
-    public class RawImage : MaskableGraphic
-    {
-        public Texture texture { get; set; }
     }
 
     public class Selectable : UIBehaviour
     {
-        public bool interactable { get; set; } = true;
     }
 
     public class Button : Selectable
@@ -283,8 +155,6 @@ namespace UnityEngine.UI
     public class InputField : Selectable
     {
         public delegate char OnValidateInput(string text, int charIndex, char addedChar);
-
-        public string text { get; set; } = string.Empty;
     }
 
     public class GraphicRaycaster : BaseRaycaster
@@ -293,11 +163,6 @@ namespace UnityEngine.UI
         {
             get { return base.sortOrderPriority; }
         }
-    }
-
-    public class CanvasScaler : UIBehaviour
-    {
-        public Vector2 referenceResolution { get; set; } = new Vector2(800f, 600f);
     }
 }
 
@@ -317,11 +182,6 @@ namespace UnityEngine.SceneManagement
         {
             get { return m_strName; }
         }
-
-        public bool IsValid()
-        {
-            return m_strName != null;
-        }
     }
 
     public static class SceneManager
@@ -337,34 +197,23 @@ namespace UnityEngine.SceneManagement
 
         public static void LoadScene(string sceneName)
         {
-            LoadSceneAsync(sceneName, LoadSceneMode.Single);
-        }
-
-        public static AsyncOperation LoadSceneAsync(string sceneName)
-        {
-            return LoadSceneAsync(sceneName, LoadSceneMode.Single);
+            LoadSceneAsync(sceneName);
         }
 
         // A scene here is its name. As in Unity the load completes on the next frame: the scene becomes
         // the active one, sceneLoaded is raised, the operation is done.
-        public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
+        public static AsyncOperation LoadSceneAsync(string sceneName)
         {
             AsyncOperation op = new AsyncOperation();
             op.m_bDone = false;
-            op.m_fProgress = 0.9f;
             UnityStandIn.EngineLoop.AtNextFrame(() =>
             {
-                Scene s = new Scene { m_strName = sceneName };
-                if (mode == LoadSceneMode.Single)
-                {
-                    s_sActive = s;
-                }
+                s_sActive = new Scene { m_strName = sceneName };
                 op.m_bDone = true;
-                op.m_fProgress = 1f;
                 UnityAction<Scene, LoadSceneMode> cb = sceneLoaded;
                 if (cb != null)
                 {
-                    cb(s, mode);
+                    cb(s_sActive, LoadSceneMode.Single);
                 }
             });
             return op;

@@ -58,9 +58,9 @@ public class LuaTests
         Assert.Equal(9.0, L["r_rotate"]);
         Assert.Equal("ERed", L["r_enum"]);
         Assert.Equal(40.0, L["r_hp"]);
-        Assert.Equal(false, L["r_ok"]);
+        Assert.False((bool)L["r_ok"]);
         Assert.Contains("number expected", (string)L["r_err"]);
-        Assert.Equal(false, L["r_ro"]);
+        Assert.False((bool)L["r_ro"]);
         // A C# function's error surfaces in C# as a LuaException, not a crash.
         Assert.Throws<LuaException>(() => L.DoString("UnitAttr.New():GetValue()"));
     }

@@ -6,13 +6,8 @@ public class MathTests
 {
     private static Map LoadScene1()
     {
-        string strDir = System.AppContext.BaseDirectory;
-        while (!Directory.Exists(Path.Combine(strDir, "Assets")))
-        {
-            strDir = Path.GetDirectoryName(strDir);
-        }
         Map cMap = new Map();
-        cMap.LoadMapFile(File.ReadAllBytes(Path.Combine(strDir, "Assets/AssetBundles/config/MapConfig/Scene1_AStarData.txt")));
+        cMap.LoadMapFile(File.ReadAllBytes(Path.Combine(TestEnv.AssetsDir, "AssetBundles/config/MapConfig/Scene1_AStarData.txt")));
         return cMap;
     }
 

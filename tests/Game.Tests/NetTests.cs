@@ -1,3 +1,4 @@
+extern alias GameServerAsm;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -22,14 +23,47 @@ public class NetTests
         return arrOut;
     }
 
-    static void Pump(Func<bool> funDone)
+    static int s_nServerPort;
+
+    // A root with no first state: frames only pump MainThreadRunner and NetSys.
+    static void EnsureRoot()
     {
-        for (int i = 0; i < 500 && !funDone(); ++i)
+        if (CGameRoot.instance == null)
         {
-            MainThreadRunner.instance.Update();
-            NetSys.instance.Update();
-            Thread.Sleep(10);
+            new UnityEngine.GameObject("GameRoot").AddComponent<CGameRoot>().mFirstStateName = EStateType.None;
         }
+    }
+
+    // Runs engine frames (CGameRoot.Update drains MainThreadRunner and updates NetSys) for up to
+    // fSeconds, or until funDone.
+    static void Pump(Func<bool> funDone, float fSeconds = 5f)
+    {
+        EnsureRoot();
+        for (float fTime = 0; fTime < fSeconds && !funDone(); fTime += 0.02f)
+        {
+            UnityStandIn.EngineLoop.RunFrame(0.02f);
+            Thread.Sleep(20);
+        }
+    }
+
+    // The server stand-in, in this process, once; NetSys's own thread, once.
+    static int StartServerAndNet()
+    {
+        if (s_nServerPort == 0)
+        {
+            TcpListener cFree = new TcpListener(IPAddress.Loopback, 0);
+            cFree.Start();
+            s_nServerPort = ((IPEndPoint)cFree.LocalEndpoint).Port;
+            cFree.Stop();
+            // UDP on the next port up: the PVP channel goes through KCP.
+            string[] arrArgs = { "--tcp-port", s_nServerPort.ToString(), "--udp-port", (s_nServerPort + 1).ToString() };
+            new Thread(() => GameServerAsm::GameServer.Program.Main(arrArgs)) { IsBackground = true }.Start();
+            Thread.Sleep(300);
+            EnsureRoot();
+            CGameRoot.instance.mUseUdp = true;
+            NetSys.instance.Init();
+        }
+        return s_nServerPort;
     }
 
     [Fact]
@@ -67,6 +101,67 @@ public class NetTests
         cThread.isOver = true;
         cChannel.CloseConnect();
         cListener.Stop();
+    }
+
+    [Fact]
+    public void AuthCheckAndHeartbeatHoldAgainstServer()
+    {
+        int nPort = StartServerAndNet();
+        bool bConnected = false;
+        NetSys.instance.ConnectServer(EChannelType.ELoginChannel, "127.0.0.1", nPort, b => bConnected = b);
+        Pump(() => bConnected);
+        int nResult = -2;
+        NetSys.instance.CheckCode(EChannelType.ELoginChannel, 11, 5, r => nResult = r);
+        Pump(() => nResult != -2);
+        Assert.Equal((int)AuthCheck.EAR_SUCCESS, nResult);
+
+        // Unanswered heartbeats would start a reconnect 1.5 s after the first one (sent at 1 s).
+        NetChannel cChannel = NetSys.instance.GetChannel(EChannelType.ELoginChannel);
+        int nReconnects = 0;
+        cChannel.OnReconnect += (c, code) => ++nReconnects;
+        cChannel.SetOutOfTime(1.5f);
+        cChannel.StartHeartBeat(true);
+        Pump(() => false, 3f);
+        Assert.Equal(0, nReconnects);
+        Assert.True(cChannel.client.IsConnected());
+        NetSys.instance.CloseConnect(EChannelType.ELoginChannel);
+    }
+
+    [Fact]
+    public void AuthCheckOverUdpKcp()
+    {
+        int nPort = StartServerAndNet() + 1;
+        bool bConnected = false;
+        NetSys.instance.ConnectServer(EChannelType.EPvpChannel, "127.0.0.1", nPort, b => bConnected = b);
+        Assert.True(bConnected);
+        int nResult = -2;
+        NetSys.instance.CheckCode(EChannelType.EPvpChannel, 12, 0, r => nResult = r);
+        Pump(() => nResult != -2);
+        Assert.Equal((int)AuthCheck.EAR_FAILED, nResult);
+        NetSys.instance.CloseConnect(EChannelType.EPvpChannel);
+    }
+
+    [Fact]
+    public void LostServerIsRetriedThenGivenUp()
+    {
+        StartServerAndNet();
+        TcpListener cListener = new TcpListener(IPAddress.Loopback, 0);
+        cListener.Start();
+        bool bConnected = false;
+        NetSys.instance.ConnectServer(EChannelType.EWorldChannel, "127.0.0.1", ((IPEndPoint)cListener.LocalEndpoint).Port, b => bConnected = b);
+        TcpClient cAccepted = cListener.AcceptTcpClient();
+        Pump(() => bConnected);
+        // The server goes away: heartbeats go unanswered and every new connect is refused.
+        cAccepted.Close();
+        cListener.Stop();
+        NetChannel cChannel = NetSys.instance.GetChannel(EChannelType.EWorldChannel);
+        List<int> lstCode = new List<int>();
+        cChannel.OnReconnect += (c, code) => lstCode.Add(code);
+        cChannel.SetOutOfTime(0.5f);
+        cChannel.StartHeartBeat(true);
+        Pump(() => lstCode.Count > 0);
+        Assert.Equal(new List<int> { -1 }, lstCode);
+        NetSys.instance.CloseConnect(EChannelType.EWorldChannel);
     }
 
     class LossyLink : KcpOutput

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityStandIn;
+using LuaInterface;
 using Xunit;
 
 public class ViewTests
@@ -94,5 +95,25 @@ public class ViewTests
         {
             Object.DestroyImmediate(cParticle);
         }
+    }
+
+    [Fact]
+    public void LuaOpensAViewAndHandlesClicksThroughTheListener()
+    {
+        TestEnv.Unpack();
+        LuaManager.instance.Init();
+        LuaState cLua = LuaManager.instance.lua;
+        cLua.DoString(@"
+            local views = Singleton_ViewSys.instance
+            views:Open('FightBarView')
+            opened = views:IsOpen('FightBarView')
+            clicks = 0
+            local listener = EventTriggerListener.Get(views.NormalViewRoot)
+            listener.onClick = listener.onClick + function(go) clicks = clicks + 1 end");
+        ViewSys.instance.NormalViewRoot.GetComponent<EventTriggerListener>().OnPointerClick(null);
+        cLua.DoString("Singleton_ViewSys.instance:Close('FightBarView')");
+        Assert.Equal(true, cLua["opened"]);
+        Assert.Equal(1.0, cLua["clicks"]);
+        Assert.False(ViewSys.instance.IsOpen("FightBarView"));
     }
 }
