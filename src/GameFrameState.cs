@@ -116,7 +116,7 @@ public class GameFrameState : Singleton<GameFrameState> {
     }
     //-----------查看FrameData数据-------------
     public void SaveFrameData(uint nErrorId) {
-        string file = Application.dataPath + "\\..\\FrameData.txt";
+        string file = Application.dataPath + "/../FrameData.txt";
         if (!File.Exists(file))
         {
             using (File.Create(file))

@@ -88,9 +88,9 @@ public class NetSys : Singleton<NetSys>
         m_lstChannel.Clear();
 
         // The thread is not joined. It stops at its next check of isOver, after the current
-        // polling pass.
+        // polling pass. A fresh one waits for the next Init.
         m_cNetThread.isOver = true;
-        m_cNetThread = null;
+        m_cNetThread = new NetThread();
     }
 
     public void Update()

@@ -531,6 +531,8 @@ public class FlushForwardEvent : FlushEventBase {
     protected SVector3 m_sOldPos;
     protected EMoveType m_eMoveType;
     protected List<Unit> m_lstHurtedUnit = new List<Unit>();
+    protected SVector3 m_sStepPos;      // 本帧位移中点
+    protected int m_nStepDis;           // 本帧位移
 
 
     public FlushForwardEvent(SkillPhase cSkillPhase, SkillEventData cEventData)
@@ -648,6 +650,13 @@ public class FlushForwardEvent : FlushEventBase {
         return sTargetPos;
     }
     public override void UpdateImpl(){
+        // This frame's step is taken once, before the targets are tested, so every candidate sees
+        // the same step.
+        SVector3 sCurPosition = m_cOwner.curPosition;
+        m_sStepPos = (sCurPosition + m_sOldPos) / 2;
+        m_nStepDis = (sCurPosition - m_sOldPos).magnitudeXz;
+        m_sOldPos = sCurPosition;
+        m_nAccumulateDis += m_nStepDis;            //累积位移
         base.UpdateImpl();
         // The dash ends when it never moved, when something else replaces its move type, or when
         // the accumulated distance reaches attack range.
@@ -669,14 +678,8 @@ public class FlushForwardEvent : FlushEventBase {
 	
     public override bool CheckSingleTarget(Unit cCurUnit)
     {
-        // This method updates m_sOldPos and the accumulated distance on every call, once per
-        // candidate unit. Only the first call in a frame sees the real step, and later candidates
-        // see a zero-length step.
-        SVector3 sCurPosition = m_cOwner.curPosition;
-        SVector3 sPosition = (sCurPosition + m_sOldPos) / 2;
-        int nFlushSpeed     = (sCurPosition - m_sOldPos).magnitudeXz;
-        m_sOldPos = sCurPosition;
-        m_nAccumulateDis += nFlushSpeed;            //累积位移
+        SVector3 sPosition = m_sStepPos;
+        int nFlushSpeed     = m_nStepDis;
         // A fast cheap circle test runs first, with the larger of hurt width and step length plus
         // the unit radius. The exact rectangle test centred on the step's midpoint runs only after
         // it passes.

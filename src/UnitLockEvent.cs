@@ -56,8 +56,12 @@ public class UnitLockEvent : SkillEventBase
 
     public override void End()
     {
-        // Ending always resets the lock to None, whatever lock was set before.
-        m_cOwner.unitLock.SetLockType(UnitLockType.None, null, 0);
+        // Ending resets the lock to None, whatever lock was set before; an endless lock (duration
+        // 0 or less) ends its event at once and keeps the lock.
+        if (m_nDuration > 0)
+        {
+            m_cOwner.unitLock.SetLockType(UnitLockType.None, null, 0);
+        }
 
         base.End();
     }

@@ -6,6 +6,11 @@ local m_nFrame = 0
 
 function Main.Init()
     print("Main.Init")
+    -- GAME_LUA_EXAMPLE names an example module to run at start-up, e.g. Example.OnlineBattle.
+    local strExample = os.getenv("GAME_LUA_EXAMPLE")
+    if strExample ~= nil and strExample ~= "" then
+        require(strExample)
+    end
 end
 
 function Main.Update(dt)

@@ -30,7 +30,9 @@ namespace GameServer
         public const int IDLE_RESET_MS = 30000;
         public static readonly object LOCK = new object();
 
+        public const ulong ROBOT_ID_BASE = 1000000;
         private uint m_unHeroId;
+        private int m_nRobots;
         private Dictionary<ulong, Player> m_dicPlayer = new Dictionary<ulong, Player>();
         private List<Player> m_lstPlayer = new List<Player>();
         private List<byte[]> m_lstPending = new List<byte[]>();
@@ -42,9 +44,10 @@ namespace GameServer
         private long m_lIdleSince = -1;
         private ulong m_ulAiRunner;
 
-        public Battle(uint unHeroId)
+        public Battle(uint unHeroId, int nRobots = 0)
         {
             m_unHeroId = unHeroId;
+            m_nRobots = nRobots;
             m_cClock.Start();
         }
 
@@ -122,13 +125,17 @@ namespace GameServer
                 cPlayer.mCamp = m_lstPlayer.Count % 2;
                 m_dicPlayer.Add(ulActId, cPlayer);
                 m_lstPlayer.Add(cPlayer);
-
-                Msg_CreateEntityData cCreate = new Msg_CreateEntityData();
-                cCreate.userId = ulActId;
-                cCreate.name = cPlayer.mName;
-                cCreate.heroid = m_unHeroId;
-                cCreate.campType = cPlayer.mCamp;
-                m_lstPending.Add(Packets.Sub((short)GameOpcode.Msg_CreateEntity, Packets.Encode(cCreate)));
+                CreateEntity(cPlayer, false);
+                // The battle's first player brings the robots; the AI runner's client drives them.
+                for (int i = 1; m_lstPlayer.Count == 1 && i <= m_nRobots; ++i)
+                {
+                    Player cRobot = new Player();
+                    cRobot.mActId = ROBOT_ID_BASE + (ulong)i;
+                    cRobot.mName = "Robot" + i;
+                    cRobot.mCamp = i % 2;
+                    cRobot.mDone = true;
+                    CreateEntity(cRobot, true);
+                }
             }
             else if (cPlayer.mSession != null && cPlayer.mSession != cSession)
             {
@@ -159,6 +166,17 @@ namespace GameServer
             Console.WriteLine("join " + ulActId + " camp " + cPlayer.mCamp + " at frame " + m_nFrameId);
         }
 
+        private void CreateEntity(Player cPlayer, bool bRobot)
+        {
+            Msg_CreateEntityData cCreate = new Msg_CreateEntityData();
+            cCreate.userId = cPlayer.mActId;
+            cCreate.name = cPlayer.mName;
+            cCreate.heroid = m_unHeroId;
+            cCreate.campType = cPlayer.mCamp;
+            cCreate.is_robot = bRobot;
+            m_lstPending.Add(Packets.Sub((short)GameOpcode.Msg_CreateEntity, Packets.Encode(cCreate)));
+        }
+
         private void SendHistory(Player cPlayer)
         {
             if (cPlayer.mSentFrame >= m_lstHistory.Count)
@@ -183,6 +201,10 @@ namespace GameServer
                 if (!m_dicMd5.TryGetValue(unIndex, out sFirst))
                 {
                     m_dicMd5.Add(unIndex, new KeyValuePair<Player, string>(cPlayer, cMsg.md5List[i]));
+                }
+                else if (sFirst.Key != cPlayer && sFirst.Value == cMsg.md5List[i] && i == cMsg.indexList.Count - 1)
+                {
+                    Console.WriteLine("checksums agree up to frame " + unIndex + ": " + sFirst.Key.mName + " " + cPlayer.mName);
                 }
                 else if (sFirst.Key != cPlayer && sFirst.Value != cMsg.md5List[i])
                 {

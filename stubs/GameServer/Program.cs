@@ -2,6 +2,7 @@
 //   --tcp-port N    battle over TCP          --udp-port N   battle over UDP + KCP
 //   --http-port N   resource files over HTTP --http-root D  the folder served
 //   --hero-id N     hero of each created entity (default 1)
+//   --robots N      robot entities the battle's first player brings (default 0)
 // A service whose port is not given stays off. Runs until killed.
 using System;
 using System.Collections.Generic;
@@ -19,7 +20,8 @@ namespace GameServer
                 dicOption[args[i]] = args[i + 1];
             }
             string strValue;
-            Battle cBattle = new Battle(dicOption.TryGetValue("--hero-id", out strValue) ? uint.Parse(strValue) : 1);
+            Battle cBattle = new Battle(dicOption.TryGetValue("--hero-id", out strValue) ? uint.Parse(strValue) : 1,
+                dicOption.TryGetValue("--robots", out strValue) ? int.Parse(strValue) : 0);
             if (dicOption.TryGetValue("--tcp-port", out strValue))
             {
                 TcpSession.Listen(int.Parse(strValue), cBattle);

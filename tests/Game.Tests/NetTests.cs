@@ -8,8 +8,10 @@ using System.Net.Sockets;
 using System.Threading;
 using Proto;
 using UdpKcp;
+using UnityEngine.SceneManagement;
 using Xunit;
 
+[Collection("Engine")]
 public class NetTests
 {
     static byte[] Sub(GameOpcode eOpcode, object objMsg)
@@ -25,12 +27,12 @@ public class NetTests
 
     static int s_nServerPort;
 
-    // A root with no first state: frames only pump MainThreadRunner and NetSys.
+    // The booted player the other engine tests share (a bare root here would stop them booting).
     static void EnsureRoot()
     {
         if (CGameRoot.instance == null)
         {
-            new UnityEngine.GameObject("GameRoot").AddComponent<CGameRoot>().mFirstStateName = EStateType.None;
+            CoinBattle.ToLobby();
         }
     }
 
@@ -46,8 +48,9 @@ public class NetTests
         }
     }
 
-    // The server stand-in, in this process, once; NetSys's own thread, once.
-    static int StartServerAndNet()
+    // The server stand-in, in this process, once; NetSys initialised again when the PVP channel
+    // must change between TCP and UDP (Init fixes it from CGameRoot.mUseUdp).
+    static int StartServerAndNet(bool bUdpPvp = true)
     {
         if (s_nServerPort == 0)
         {
@@ -59,8 +62,13 @@ public class NetTests
             string[] arrArgs = { "--tcp-port", s_nServerPort.ToString(), "--udp-port", (s_nServerPort + 1).ToString() };
             new Thread(() => GameServerAsm::GameServer.Program.Main(arrArgs)) { IsBackground = true }.Start();
             Thread.Sleep(300);
-            EnsureRoot();
-            CGameRoot.instance.mUseUdp = true;
+        }
+        EnsureRoot();
+        NetChannel cPvp = NetSys.instance.GetChannel(EChannelType.EPvpChannel);
+        if (cPvp == null || cPvp.client is NetUClient != bUdpPvp)
+        {
+            NetSys.instance.Clear();
+            CGameRoot.instance.mUseUdp = bUdpPvp;
             NetSys.instance.Init();
         }
         return s_nServerPort;
@@ -162,6 +170,46 @@ public class NetTests
         Pump(() => lstCode.Count > 0);
         Assert.Equal(new List<int> { -1 }, lstCode);
         NetSys.instance.CloseConnect(EChannelType.EWorldChannel);
+    }
+
+    // As the lobby's Lua starts an online battle (Assets/Lua/Example/OnlineBattle.lua); the hero
+    // moves only when the server echoes the input back in a frame.
+    [Theory]
+    [InlineData(false, 301ul)]
+    [InlineData(true, 302ul)]
+    public void OnlineBattleHeroMovesByTheInputEchoedInAFrame(bool bUdp, ulong ulUserId)
+    {
+        int nPort = StartServerAndNet(bUdp) + (bUdp ? 1 : 0);
+        CoinBattle.ToLobby();
+        bool bConnected = false;
+        NetSys.instance.ConnectServer(EChannelType.EPvpChannel, "127.0.0.1", nPort, b => bConnected = b);
+        Pump(() => bConnected);
+        int nResult = -2;
+        NetSys.instance.CheckCode(EChannelType.EPvpChannel, ulUserId, 1, r => nResult = r);
+        Pump(() => nResult != -2);
+        Assert.Equal((int)AuthCheck.EAR_SUCCESS, nResult);
+
+        BattleInfo.Clear();
+        BattleInfo.gameType = EStateType.CoreGaming;
+        BattleInfo.userId = ulUserId;
+        BattleInfo.selectHeroSkinId = 1;
+        BattleInfo.sceneId = 1001;
+        BattleInfo.sessionId = 2;
+        BattleInfo.randomSeed = 7;
+        BattleInfo.lastExitFrameIndex = -1;
+        BattleInfo.isStandAlone = false;
+        CGameRoot.instance.isStandAlone = false;
+        SceneManager.LoadScene("Scene1");
+        CGameRoot.SwitchToState(EStateType.CoreGaming);
+        Pump(() => BattleScene.instance.mainHero != null);
+        Hero cHero = BattleScene.instance.mainHero;
+        SVector3 sStart = cHero.curPosition;
+        NetSys.instance.msgExecute.ReqMoveForward(cHero.id, new SVector3(1000, 0, 0));
+        Assert.Equal(sStart.x, cHero.curPosition.x);
+        Pump(() => cHero.curPosition.x != sStart.x);
+        Assert.True(cHero.curPosition.x > sStart.x);
+        CGameRoot.SwitchToState(EStateType.Lobby);
+        CGameRoot.instance.isStandAlone = true;
     }
 
     class LossyLink : KcpOutput
