@@ -82,23 +82,7 @@ public class GameModeTests
     public void LuaFillsBattleInfoLoadsTheSceneAndStartsTheBattle()
     {
         CoinBattle.ToLobby();
-        LuaManager.instance.lua.DoString(@"
-            local SceneManager = UnityEngine.SceneManagement.SceneManager
-            BattleInfo.Clear()
-            BattleInfo.gameType = EStateType.CoreGaming
-            BattleInfo.userId = 1
-            BattleInfo.nickName = 'Me'
-            BattleInfo.selectHeroSkinId = 1
-            BattleInfo.sceneId = 1001
-            BattleInfo.sessionId = 2
-            BattleInfo.randomSeed = 7
-            CGameRoot.instance.isStandAlone = true
-            local function OnLoaded(scene, mode)
-                SceneManager.sceneLoaded = SceneManager.sceneLoaded - OnLoaded
-                CGameRoot.SwitchToState(EStateType.CoreGaming)
-            end
-            SceneManager.sceneLoaded = SceneManager.sceneLoaded + OnLoaded
-            SceneManager.LoadScene('Scene1')", "StartBattle");
+        LuaManager.instance.lua.DoFile("Example/StandAloneBattle.lua");
         CoinBattle.Run(2);
         Assert.Equal(EStateType.CoreGaming, CGameRoot.CurState);
         // The main hero and max_people - 1 robots running their AI.

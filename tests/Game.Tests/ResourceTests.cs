@@ -19,12 +19,17 @@ internal static class TestEnv
         get
         {
             string strDir = AppContext.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(strDir, "Assets")))
+            while (strDir != null && !Directory.Exists(Path.Combine(strDir, "Assets")))
             {
                 strDir = Path.GetDirectoryName(strDir);
             }
-            return Path.Combine(strDir, "Assets");
+            return Path.Combine(strDir ?? SourceDir() + "/../..", "Assets");
         }
+    }
+
+    private static string SourceDir([System.Runtime.CompilerServices.CallerFilePath] string strFile = "")
+    {
+        return Path.GetDirectoryName(strFile);
     }
 
     public static string NewRoot()
@@ -124,16 +129,31 @@ public class ResourceTests
     }
 
     [Fact]
-    public void StartUnpacksThenDownloadsChangedFilesAndSavesList()
+    public void StartUnpacksDownloadsChangedFilesThenBootsLua()
     {
         string strRoot = TestEnv.NewRoot();
         string strServer = MakeServer(strRoot);
         int nPort;
+        StringWriter cLog = new StringWriter();
+        TextWriter cOut = Console.Out;
+        Console.SetOut(cLog);
         using (HttpListener cListener = Serve(strServer, out nPort))
         {
-            StartGameUpdate(strRoot, nPort);
+            try
+            {
+                StartGameUpdate(strRoot, nPort);
+                TestEnv.RunUntil(() => StartLoadingView.instance == null);
+                EngineLoop.RunFrame(0.02f);
+            }
+            finally
+            {
+                Console.SetOut(cOut);
+            }
+            string strLog = cLog.ToString();
+            Assert.True(strLog.IndexOf("Main.Init") > strLog.IndexOf("Config.lua"), strLog);
+            Assert.Contains("Main.Update frame 1", strLog);
+            Assert.NotNull(SkillDataMgr.instance.Get(1001));
             string strSavedList = Application.persistentDataPath + "/MD5Config";
-            TestEnv.RunUntil(() => File.Exists(strSavedList));
             List<MD5Info> lstServer = (List<MD5Info>)CUility.DeSerializerObject(strServer + "/Android_v1/MD5Config.xml", typeof(List<MD5Info>));
             List<MD5Info> lstSaved = (List<MD5Info>)CUility.DeSerializerObject(strSavedList, typeof(List<MD5Info>));
             Assert.Equal(lstServer.Count, lstSaved.Count);

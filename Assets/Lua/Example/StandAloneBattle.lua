@@ -16,3 +16,11 @@ local function OnLoaded(scene, mode)
 end
 SceneManager.sceneLoaded = SceneManager.sceneLoaded + OnLoaded
 SceneManager.LoadScene('Scene1')
+
+-- What the battle tells the lobby: deaths, food eaten, and the end with the player's statistics.
+EventSys.instance:AddEvent(EEventType.OnUnitDie, function(id, args) print('OnUnitDie') end)
+EventSys.instance:AddEvent(EEventType.OnUnitHitItem, function(id, args) print('OnUnitHitItem') end)
+EventSys.instance:AddEvent(EEventType.OnBattleEnd, function(id, args)
+    local stat = BattleInfo.coreGaming:GetSysComp(EGamingSysCompType.Statistics):GetStatisticsData(BattleInfo.userId)
+    print('OnBattleEnd ' .. tostring(args) .. ' kill ' .. stat.kill .. ' die ' .. stat.die .. ' food ' .. stat.foodCount)
+end)
