@@ -36,6 +36,12 @@ internal static class TestEnv
     {
         string strRoot = Path.Combine(Path.GetTempPath(), "h6test_" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(strRoot + "/persistent");
+        // the last test's game leaves its state (unhooking the battle) and its sounds before the engine is emptied
+        if (CGameRoot.instance != null)
+        {
+            CGameRoot.SwitchToState(EStateType.None);
+        }
+        AudioSys.instance.Clear();
         EngineLoop.Reset();
         EngineLoop.DataPath = AssetsDir;
         EngineLoop.PersistentDataPath = strRoot + "/persistent";
