@@ -368,6 +368,23 @@ namespace LuaInterface
             return v;
         }
 
+        /// <summary>A Lua table {x=.., y=.., z=..} as a struct of the game's (SVector3): its public fields by name.</summary>
+        static object ToStruct(IntPtr L, int pos, Type t)
+        {
+            Lua l = Lua.FromIntPtr(L);
+            pos = l.AbsIndex(pos);
+            object o = Activator.CreateInstance(t);
+            foreach (System.Reflection.FieldInfo f in t.GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance))
+            {
+                if (l.GetField(pos, f.Name) == LuaType.Number)
+                {
+                    f.SetValue(o, Convert.ChangeType(l.ToNumber(-1), f.FieldType));
+                }
+                l.Pop(1);
+            }
+            return o;
+        }
+
         [MonoPInvokeCallback(typeof(LuaCSFunction))]
         public static int op_ToString(IntPtr L)
         {
@@ -395,6 +412,10 @@ namespace LuaInterface
             if (t == typeof(UnityEngine.Vector3))
             {
                 return ToVector3(L, pos);
+            }
+            if (t.IsValueType && !t.IsEnum && Lua.FromIntPtr(L).Type(pos) == LuaType.Table)
+            {
+                return ToStruct(L, pos, t);
             }
             if (typeof(Delegate).IsAssignableFrom(t))
             {
@@ -471,9 +492,9 @@ namespace LuaInterface
             {
                 return CheckDelegateType(t, L, pos);
             }
-            if (t == typeof(UnityEngine.Vector3))
+            if (t.IsValueType && !t.IsEnum && luaType == LuaType.Table)
             {
-                return luaType == LuaType.Table;
+                return true;
             }
             if (t == typeof(LuaFunction))
             {

@@ -88,6 +88,19 @@ public class GameModeTests
         // The main hero and max_people - 1 robots running their AI.
         Assert.Equal("Me", BattleScene.instance.mainHero.name);
         Assert.Equal(3, BattleScene.instance.lstHero.FindAll(h => h.mIsRobot && h.unitAI.running).Count);
+        // the joystick's move from Lua through HeroWrap, past the 200 ms throttle
+        CoinBattle.Run(5);
+        Hero cMain = BattleScene.instance.mainHero;
+        int nStartX = cMain.curPosition.x;
+        LuaManager.instance.lua["hero"] = cMain;
+        LuaManager.instance.lua.DoString("hero:ReqMoveForward({x = 1000, y = 0, z = 0})");
+        CoinBattle.Run(10);
+        Assert.True(cMain.curPosition.x > nStartX);
+        LuaManager.instance.lua.DoString("hero:ReqStopMoveForward()");
+        CoinBattle.Run(2);
+        int nStopX = cMain.curPosition.x;
+        CoinBattle.Run(4);
+        Assert.Equal(nStopX, cMain.curPosition.x);
     }
 
     [Fact]
