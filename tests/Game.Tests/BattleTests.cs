@@ -17,7 +17,7 @@ public class BattleTests
     // scene would hold is made anew).
     private static Hero Boot(out Hero cEnemy)
     {
-        if (CGameRoot.IsInitialed && CGameRoot.CurState == EStateType.SkillTest)
+        if (CGameRoot.instance != null)
         {
             CGameRoot.SwitchToState(EStateType.None);
             Program.BuildStartLoadingView();
@@ -40,8 +40,9 @@ public class BattleTests
     private static void Run(int nMillisecond)
     {
         int nEnd = FrameSyncSys.time + nMillisecond;
-        while (FrameSyncSys.time < nEnd)
+        for (int n = 0; FrameSyncSys.time < nEnd; ++n)
         {
+            Assert.True(n < nMillisecond, "the battle clock stands");
             EngineLoop.RunFrame(0.02f);
         }
     }
