@@ -34,7 +34,7 @@ public class AdsorbAimAssist : AimAssistBase
 
 		// Squared distances are compared, so no square root is needed. A range of 5 compares
 		// against 25.
-		long nTempDis = m_nRangeDis * m_nRangeDis;
+		long nTempDis = (long)m_nRangeDis * m_nRangeDis;
 		for (int i = 0; i < lstUnit.Count; ++i)
 		{
 			var pos = lstUnit[i].curPosition - cOwner.curPosition;
