@@ -23,9 +23,8 @@ public class CircleHaveTargetCondition : SkillConditionBase {
         SVector3 sHangPos = m_cOwner.unitView.unitHangPoint.GetPosition(m_strHangPoint, m_cOwner.curPosition, m_cOwner.curForward, m_cOwner.localScale);
         for (int i = 0; i != units.Count; ++i)
         {
-            // Measures from the owner's position. The hang point position computed above is not
-            // used.
-            if((m_cOwner.curPosition - units[i].curPosition).sqrMagnitudeXz <= m_nSqrtRadius)
+            // Measures from the hang point position computed above.
+            if((sHangPos - units[i].curPosition).sqrMagnitudeXz <= m_nSqrtRadius)
             {
                 return true;
             }
