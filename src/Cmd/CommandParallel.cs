@@ -41,10 +41,11 @@ namespace Cmd
         {
             if (RunState == CmdRunState.Runing)
             {
-                int count = _children.Count;
+                CommandBase[] children = _children.ToArray();
+                int count = children.Length;
                 for (int i = 0; i < count; ++i)
                 {
-                    _children[i].OnUpdate();
+                    children[i].OnUpdate();
                 }
 
             }
