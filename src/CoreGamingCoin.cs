@@ -337,8 +337,8 @@ public class CoreGamingCoin : IGamingSysComponent
     private void OnUnitDieBeforeDataReset(int eventId, object args)
     {
         DamageInfo info = (DamageInfo)args;
-        // A non-Hero defence throws on the cast rather than reaching the null check.
-        Hero hero = (Hero)info.defence;
+        // A non-Hero defence yields null and is skipped by the null check.
+        Hero hero = info.defence as Hero;
         if(hero == null)
         {
             return;
