@@ -52,13 +52,13 @@ public class EventButtonListerer : MonoBehaviour
     }
 
     /// <summary>
-    /// Each call adds DoButton to the button again, so registering twice on one object makes one
-    /// click run the callbacks twice.
+    /// Each call makes sure DoButton is attached to the button exactly once.
     /// </summary>
     private static EventButtonListerer Get(GameObject go)
     {
         EventButtonListerer listener = go.GetComponent<EventButtonListerer>() ?? go.AddComponent<EventButtonListerer>();
         Button tempBtn = go.GetComponent<Button>() ?? go.AddComponent<Button>();
+        tempBtn.onClick.RemoveListener(listener.DoButton);
         tempBtn.onClick.AddListener(listener.DoButton); //对Button事件赋值      
         return listener;
     }

@@ -32,6 +32,11 @@ namespace UnityEngine.Events
             m_lstCalls.Add(call);
         }
 
+        public void RemoveListener(UnityAction call)
+        {
+            m_lstCalls.Remove(call);
+        }
+
         public void Invoke()
         {
             foreach (UnityAction call in m_lstCalls.ToArray())
