@@ -28,7 +28,11 @@ public class EventTriggerListener : EventTrigger
     /// </summary>
     public static EventTriggerListener Get(GameObject go)
     {
-        EventTriggerListener listener = go.GetComponent<EventTriggerListener>() ?? go.AddComponent<EventTriggerListener>();
+        EventTriggerListener listener = go.GetComponent<EventTriggerListener>();
+        if (listener == null)
+        {
+            listener = go.AddComponent<EventTriggerListener>();
+        }
         return listener;
     }
 
