@@ -30,6 +30,7 @@ public class Halo : IPoolable
     private EHaloTargetType m_eTargetType;
 
     private GameObject m_cEffect;
+    private System.Collections.Generic.HashSet<Unit> m_setBuffedUnit = new System.Collections.Generic.HashSet<Unit>();
 
     public void Init(int nId, ResTable.ResHalo resHalo, Skill cCastSkill, Unit cOwner)
     {
@@ -56,6 +57,7 @@ public class Halo : IPoolable
 
         m_eTargetType = (EHaloTargetType)Enum.Parse(typeof(EHaloTargetType), resHalo.target_type);
         m_bIsEnd = false;
+        m_setBuffedUnit.Clear();
     }
 
     //=========================================================================
@@ -138,10 +140,11 @@ public class Halo : IPoolable
                     if (null == cLstUnit[i].unitBuff.GetByResId(lstBuff[j]))
                     {
                         cLstUnit[i].unitBuff.Add(PvpTool.GenerateBuffId(), lstBuff[j], this.m_cCastSkill);
+                        m_setBuffedUnit.Add(cLstUnit[i]);
                     }
                 }
             }
-            else
+            else if (m_setBuffedUnit.Remove(cLstUnit[i]))
             {
                 for (int j = 0; j < lstBuff.Count; j++)
                 {
