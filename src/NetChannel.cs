@@ -449,16 +449,19 @@ public class NetChannel
     /// </summary>
     public void ClearFrameData(int start = 0)
     {
-        if (start == 0)
+        lock (m_dicRecvData)
         {
-            m_dicRecvData.Clear();
-        }
-        else
-        {
-            //for match notify start frameId to 0
-            for (int i = start; m_dicRecvData.ContainsKey(i); i++)
+            if (start == 0)
             {
-                m_dicRecvData.Remove(i);
+                m_dicRecvData.Clear();
+            }
+            else
+            {
+                //for match notify start frameId to 0
+                for (int i = start; m_dicRecvData.ContainsKey(i); i++)
+                {
+                    m_dicRecvData.Remove(i);
+                }
             }
         }
     }
