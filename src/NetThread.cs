@@ -148,7 +148,7 @@ public class NetThread
 
             while (cClient.recvBuffOffset >= MSG_HEAD_SIZE && !this.m_bIsOver)
             {   //每次收取一个完整的数据包
-                bool bIsFrameMsg = BitConverter.ToBoolean(arrBuffer, 0);
+                bool bIsFrameMsg = cClient.curPacketMsgIdx < cClient.curPacketMsgCount || BitConverter.ToBoolean(arrBuffer, 0);
                 // A new frame header is read only after every message of the previous packet has
                 // been consumed.
                 if (bIsFrameMsg && cClient.curPacketMsgIdx >= cClient.curPacketMsgCount)
