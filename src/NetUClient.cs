@@ -34,6 +34,8 @@ public class NetUClient : NetClient
         {
             CloseConnect();
             CUility.LogError(cError.Message);
+            funHandler(false);
+            return;
         }
         m_bIsConnect = true;
         m_bNetError = false;
