@@ -273,14 +273,14 @@ public class Skill
         // 判断技能从前后摇过度到后摇
         if (!m_bIsWaitChangeForward)
         {
-            // Both timers are measured from the current phase's start, not from the skill's start.
-            if (!m_bIsBackswing && FrameSyncSys.time - m_cCurPhase.startTime > m_nJoinBackswingTime)
+            // Both timers are measured from the swing start time, which follows any turn at cast time.
+            if (!m_bIsBackswing && FrameSyncSys.time - m_nSkillSwingStartTime > m_nJoinBackswingTime)
             {
                 m_bIsBackswing = true;
             }
 
             // 判断前摇是否已结束
-            if (m_bIsFrontswing && FrameSyncSys.time - m_cCurPhase.startTime > skillData.mBeforeAtkTime)
+            if (m_bIsFrontswing && FrameSyncSys.time - m_nSkillSwingStartTime > skillData.mBeforeAtkTime)
             {
                 m_bIsFrontswing = false;
             }
