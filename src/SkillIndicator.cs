@@ -191,9 +191,8 @@ public class SkillIndicator : Singleton<SkillIndicator>
 
     public int GetTargetUnitId()
     {
-        // Throws when no skill is shown. It returns the stored id for skills that are not
-        // unit-target ones.
-        if (m_cSkill.skillData.mParamType != ESkillParamType.ETargetUnit)
+        // Throws when no skill is shown. It returns the stored id only for unit-target skills.
+        if (m_cSkill.skillData.mParamType == ESkillParamType.ETargetUnit)
             return m_nTargetId;
 
         return 0;
