@@ -732,6 +732,14 @@ public abstract class Unit : ILogicObject, IPoolable
         // and targets.
         EventSys.instance.Dispatch(EEventType.OnUnitDieBeforeDataReset, damageInfo);
 
+        // A death by another hit drops the queued one, which would otherwise kill the unit again,
+        // or kill it once it revives.
+        if (m_cDelayDieDamageInfo != null && m_cDelayDieDamageInfo != damageInfo)
+        {
+            CObjectPool<DamageInfo>.instance.SaveObject(m_cDelayDieDamageInfo);
+            m_cDelayDieDamageInfo = null;
+        }
+
         ResetArea();
 
         if (m_cUnitMove != null)
@@ -933,6 +941,12 @@ public abstract class Unit : ILogicObject, IPoolable
         }
 
         RemoveDynamicBarrier();
+
+        if (m_cDelayDieDamageInfo != null)
+        {
+            CObjectPool<DamageInfo>.instance.SaveObject(m_cDelayDieDamageInfo);
+            m_cDelayDieDamageInfo = null;
+        }
 
         // All subscribers are dropped so a pooled unit keeps no references to previous listeners.
         OnUnitDie = null;
