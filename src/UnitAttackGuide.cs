@@ -79,11 +79,15 @@ public class UnitAttackGuide
         {
             return false;
         }
-        // If the skill is already in range, CheckSkill casts it, and that cast's OnSkillStart
-        // stops guiding. GuideToPoition still runs afterward and starts a move.
+        // If the skill is already in range, CheckSkill casts it and no guide move is started.
         if (!CheckSkill(skillId, target.id, target.curPosition))
         {
             return false;
+        }
+        Skill skill = m_cOwner.unitAttack.GetSkill(skillId);
+        if (skill.attackDis * skill.attackDis >= (m_cOwner.curPosition - target.curPosition).sqrMagnitudeXz)
+        {
+            return true;
         }
         if (!GuideToPoition(target.curPosition, m_cOwner.unitAttack.GetSkill(skillId).attackDis, target.radius))
         {
@@ -106,6 +110,11 @@ public class UnitAttackGuide
         if (!CheckSkill(skillId, 0, position))
         {
             return false;
+        }
+        Skill skill = m_cOwner.unitAttack.GetSkill(skillId);
+        if (skill.attackDis * skill.attackDis >= (m_cOwner.curPosition - position).sqrMagnitudeXz)
+        {
+            return true;
         }
         if (!GuideToPoition(position, m_cOwner.unitAttack.GetSkill(skillId).attackDis, 0))
         {
