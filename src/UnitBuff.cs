@@ -165,9 +165,12 @@ public class UnitBuff
     {
         foreach (KeyValuePair<int, Buff> kvp in m_dicBuff)
         {
-            // Ends and pools every buff immediately, including ones already queued, which were
-            // already ended by Remove.
-            kvp.Value.End();
+            // Ends and pools every buff immediately; ones already queued were already ended by
+            // Remove and are only pooled.
+            if (!m_lstToRemove.Contains(kvp.Key))
+            {
+                kvp.Value.End();
+            }
             Singleton<CObjectPool<Buff>>.instance.SaveObject(kvp.Value);
         }
         m_dicBuff.Clear();
