@@ -149,7 +149,7 @@ public class UnitDoubleHit{
             DoubleHitInfo info = new DoubleHitInfo();
             info.preSkillId = preSkillId;
             info.nextSkillId = nextSkillId;
-            info.delayTime = -1;
+            info.delayTime = delayTime;
             m_dicHitInfo.Add(preSkillId, info);
         }
     }
