@@ -39,7 +39,10 @@ public class UnitLock{
     }
 
     private void OnUnitDie(Unit unit) {
-        m_cTarget = null;
+        unit.OnUnitDie -= OnUnitDie;
+        if(m_cTarget == unit) {
+            m_cTarget = null;
+        }
     }
 
     public void SetLockType(UnitLockType lockType, Unit target, int lockDis) {
