@@ -13,7 +13,7 @@ public class CheckAttackDisConditional : BaseUnitConditional
         // XZ distance.
         int nSkillLongestAttackDis = m_cUnit.unitAttack.GetLongestCastableSkillDis();
         int nCheckDis = nSkillLongestAttackDis + m_cUnitAI.targetUnit.radius;
-        if (nCheckDis * nCheckDis < (m_cUnit.curPosition - m_cUnitAI.targetUnit.curPosition).sqrMagnitudeXz)
+        if ((long)nCheckDis * nCheckDis < (m_cUnit.curPosition - m_cUnitAI.targetUnit.curPosition).sqrMagnitudeXz)
         {
             return TaskStatus.Failure;
         }

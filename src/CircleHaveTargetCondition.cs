@@ -13,8 +13,7 @@ public class CircleHaveTargetCondition : SkillConditionBase {
         m_eTargetType = (ETargetType)cConditionData.mParamer1;
         m_strHangPoint = (string)cConditionData.mParamer2;
         m_nRadius = (int)cConditionData.mParamer3;
-        // Computed in int before widening to long, so a large radius can overflow.
-        m_nSqrtRadius = m_nRadius * m_nRadius;
+        m_nSqrtRadius = (long)m_nRadius * m_nRadius;
     }
 
     protected override bool Check()

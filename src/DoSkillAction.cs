@@ -77,7 +77,7 @@ public class DoSkillAction : BaseUnitAction
         // The target's radius is added so the range is measured to its edge; comparing squared
         // values avoids a square root.
         int nDis = cTarget.radius + nSkillDis;
-        if ((m_cUnit.curPosition - cTarget.curPosition).sqrMagnitudeXz > nDis * nDis)
+        if ((m_cUnit.curPosition - cTarget.curPosition).sqrMagnitudeXz > (long)nDis * nDis)
         {
             return false;
         }

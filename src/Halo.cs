@@ -51,8 +51,8 @@ public class Halo : IPoolable
 
         m_nDuration = resHalo.duration;
         // The squared radius is kept to compare against sqrMagnitudeXz without a square root. A
-        // radius of 5000 gives 25,000,000. The product is computed before widening to long.
-        m_lSqrDis = resHalo.radius * resHalo.radius;
+        // radius of 5000 gives 25,000,000.
+        m_lSqrDis = (long)resHalo.radius * resHalo.radius;
         m_nStartTime = FrameSyncSys.time;
 
         m_eTargetType = (EHaloTargetType)Enum.Parse(typeof(EHaloTargetType), resHalo.target_type);

@@ -570,7 +570,7 @@ public class FlushForwardEvent : FlushEventBase {
             }
         }else if (m_bIgnoreCollide){            //在未考虑碰撞条件 但是目标不可走时进行
             Singleton<BattleScene>.instance.pathFind.SamplePosition(ref sTargetPos, 10000, m_cOwner, PathFinding.GRID_WALK);           //找离得最近的可以走的点
-            if ((sTargetPos - m_cOwner.curPosition).sqrMagnitudeXz > m_cSkill.attackDis * m_cSkill.attackDis)   //超过可移动距离则提前
+            if ((sTargetPos - m_cOwner.curPosition).sqrMagnitudeXz > (long)m_cSkill.attackDis * m_cSkill.attackDis)   //超过可移动距离则提前
             {
                 Singleton<BattleScene>.instance.pathFind.GetReachablePosition(m_cOwner.curPosition, ref sTargetPos, false, m_cOwner);
             }

@@ -85,7 +85,7 @@ public class UnitAttackGuide
             return false;
         }
         Skill skill = m_cOwner.unitAttack.GetSkill(skillId);
-        if (skill.attackDis * skill.attackDis >= (m_cOwner.curPosition - target.curPosition).sqrMagnitudeXz)
+        if ((long)skill.attackDis * skill.attackDis >= (m_cOwner.curPosition - target.curPosition).sqrMagnitudeXz)
         {
             return true;
         }
@@ -112,7 +112,7 @@ public class UnitAttackGuide
             return false;
         }
         Skill skill = m_cOwner.unitAttack.GetSkill(skillId);
-        if (skill.attackDis * skill.attackDis >= (m_cOwner.curPosition - position).sqrMagnitudeXz)
+        if ((long)skill.attackDis * skill.attackDis >= (m_cOwner.curPosition - position).sqrMagnitudeXz)
         {
             return true;
         }
@@ -235,7 +235,7 @@ public class UnitAttackGuide
         }
         // Compares squared distances on the XZ plane, avoiding a square root. Range equal to the
         // distance counts as in range.
-        if (skill.attackDis * skill.attackDis >= (m_cOwner.curPosition - position).sqrMagnitudeXz)
+        if ((long)skill.attackDis * skill.attackDis >= (m_cOwner.curPosition - position).sqrMagnitudeXz)
         {
             SVector3 dir = position - m_cOwner.curPosition;
             // When standing exactly on the point, the owner's facing is used as the cast direction
