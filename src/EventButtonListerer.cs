@@ -56,8 +56,16 @@ public class EventButtonListerer : MonoBehaviour
     /// </summary>
     private static EventButtonListerer Get(GameObject go)
     {
-        EventButtonListerer listener = go.GetComponent<EventButtonListerer>() ?? go.AddComponent<EventButtonListerer>();
-        Button tempBtn = go.GetComponent<Button>() ?? go.AddComponent<Button>();
+        EventButtonListerer listener = go.GetComponent<EventButtonListerer>();
+        if (listener == null)
+        {
+            listener = go.AddComponent<EventButtonListerer>();
+        }
+        Button tempBtn = go.GetComponent<Button>();
+        if (tempBtn == null)
+        {
+            tempBtn = go.AddComponent<Button>();
+        }
         tempBtn.onClick.RemoveListener(listener.DoButton);
         tempBtn.onClick.AddListener(listener.DoButton); //对Button事件赋值      
         return listener;

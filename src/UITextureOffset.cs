@@ -13,7 +13,10 @@ public class UITextureOffset : MonoBehaviour {
     }
 
     private void Start() {
-        Image image = this.GetComponent<Image>() ?? this.gameObject.AddComponent<Image>();
+        Image image = this.GetComponent<Image>();
+        if (image == null) {
+            image = this.gameObject.AddComponent<Image>();
+        }
         // Copy the material so changing its offset moves only this image, not others that share
         // it.
         image.material = new Material(image.material);
