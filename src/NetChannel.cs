@@ -258,7 +258,7 @@ public class NetChannel
         m_dicEvent.Clear();
         m_cCmdToObjDispatcher.Clear();
         m_cCmdToStrDispatcher.Clear();
-        m_dicRecvData.Clear();
+        ClearFrameData();
         OnReconnect = null;
     }
 
