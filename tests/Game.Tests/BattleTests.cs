@@ -193,6 +193,20 @@ public class BattleTests
     }
 
     [Fact]
+    public void DelayedAndImmediateDeathInOneFrameDieOnceAndTheRevivedHeroLives()
+    {
+        Hero cHero = Boot(out Hero cEnemy);
+        int nDie = 0;
+        cEnemy.OnUnitDie += unit => ++nDie;
+        DamageInfo cInfo = new DamageInfo { attack = cHero, defence = cEnemy, damage = 2000 };
+        cEnemy.OnHurtDelayDie(cInfo);
+        cEnemy.OnHurt(cInfo);
+        Run(3400);
+        Assert.False(cEnemy.isDie);
+        Assert.Equal(1, nDie);
+    }
+
+    [Fact]
     public void BattleAreaGivesItsBuffOnEnterAndTakesItOnLeave()
     {
         Hero cHero = Boot(out Hero cEnemy);
