@@ -109,11 +109,17 @@ public class ViewTests
             opened = views:IsOpen('FightBarView')
             clicks = 0
             local listener = EventTriggerListener.Get(views.NormalViewRoot)
-            listener.onClick = listener.onClick + function(go) clicks = clicks + 1 end");
+            listener.onClick = listener.onClick + function(go) clicks = clicks + 1 end
+            -- a panel that registers its button each time it opens
+            presses = 0
+            EventButtonListerer.Get(views.NormalViewRoot, function() presses = presses + 1 end)
+            EventButtonListerer.Get(views.NormalViewRoot, function() presses = presses + 1 end)");
         ViewSys.instance.NormalViewRoot.GetComponent<EventTriggerListener>().OnPointerClick(null);
+        ViewSys.instance.NormalViewRoot.GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
         cLua.DoString("Singleton_ViewSys.instance:Close('FightBarView')");
         Assert.Equal(true, cLua["opened"]);
         Assert.Equal(1.0, cLua["clicks"]);
+        Assert.Equal(1.0, cLua["presses"]);
         Assert.False(ViewSys.instance.IsOpen("FightBarView"));
     }
 }
