@@ -142,8 +142,8 @@ public class UnitDoubleHit{
     public void Register(int preSkillId, int nextSkillId, int delayTime = 0){
         if(m_dicHitInfo.ContainsKey(preSkillId)) {
             DoubleHitInfo info = m_dicHitInfo[preSkillId];
-            m_dicHitInfo[preSkillId].nextSkillId = nextSkillId;
-            m_dicHitInfo[preSkillId].delayTime = delayTime;
+            info.nextSkillId = nextSkillId;
+            info.delayTime = delayTime;
         } 
         else {
             DoubleHitInfo info = new DoubleHitInfo();
