@@ -89,7 +89,7 @@ public class UnitAttackGuide
         {
             return true;
         }
-        if (!GuideToPoition(target.curPosition, m_cOwner.unitAttack.GetSkill(skillId).attackDis, target.radius))
+        if (!GuideToPoition(target.curPosition, skill.attackDis, target.radius))
         {
             return false;
         }
@@ -116,7 +116,7 @@ public class UnitAttackGuide
         {
             return true;
         }
-        if (!GuideToPoition(position, m_cOwner.unitAttack.GetSkill(skillId).attackDis, 0))
+        if (!GuideToPoition(position, skill.attackDis, 0))
         {
             return false;
         }
