@@ -105,7 +105,9 @@ public class UnitHalo{
     /// </summary>
     public void Clear(){
         foreach(KeyValuePair<int, Halo> item in m_dicHalo) {
-            if(!m_lstToRemove.Contains(item.Key)) { item.Value.End(); }
+            if(!m_lstToRemove.Contains(item.Key)) {
+                item.Value.End();
+            }
             Singleton<CObjectPool<Halo>>.instance.SaveObject(item.Value);
         }
         m_dicHalo.Clear();
