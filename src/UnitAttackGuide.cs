@@ -85,7 +85,7 @@ public class UnitAttackGuide
             return false;
         }
         Skill skill = m_cOwner.unitAttack.GetSkill(skillId);
-        if ((long)skill.attackDis * skill.attackDis >= (m_cOwner.curPosition - target.curPosition).sqrMagnitudeXz)
+        if (InRange(skill, target.curPosition))
         {
             return true;
         }
@@ -112,7 +112,7 @@ public class UnitAttackGuide
             return false;
         }
         Skill skill = m_cOwner.unitAttack.GetSkill(skillId);
-        if ((long)skill.attackDis * skill.attackDis >= (m_cOwner.curPosition - position).sqrMagnitudeXz)
+        if (InRange(skill, position))
         {
             return true;
         }
@@ -233,9 +233,7 @@ public class UnitAttackGuide
         {
             return false;
         }
-        // Compares squared distances on the XZ plane, avoiding a square root. Range equal to the
-        // distance counts as in range.
-        if ((long)skill.attackDis * skill.attackDis >= (m_cOwner.curPosition - position).sqrMagnitudeXz)
+        if (InRange(skill, position))
         {
             SVector3 dir = position - m_cOwner.curPosition;
             // When standing exactly on the point, the owner's facing is used as the cast direction
@@ -247,6 +245,12 @@ public class UnitAttackGuide
             m_cOwner.unitAttack.CastSpell(skill.id, targetId, position, dir);
         }
         return true;
+    }
+    // Compares squared distances on the XZ plane, avoiding a square root. Range equal to the
+    // distance counts as in range.
+    bool InRange(Skill skill, SVector3 position)
+    {
+        return (long)skill.attackDis * skill.attackDis >= (m_cOwner.curPosition - position).sqrMagnitudeXz;
     }
     bool GuideToPoition(SVector3 position, int attackDis, int offsetDis)
     {
