@@ -3,6 +3,7 @@ using UnityEngine;
 using System.Collections;
 using System.IO;
 using System.Collections.Generic;
+using System.Security.Cryptography;
 
 public class GameUpdateSys : CGameSystem
 {
@@ -46,7 +47,6 @@ public class GameUpdateSys : CGameSystem
             m_cNewGameConfig = CResourceSys.instance.gameConfig;
             if(NeedUpdate())
             {
-                CResourceSys.instance.SaveGameConfig();
                 string strMd5ConfigURL = GetURLRoot() + "/MD5Config.xml";
                 www = new WWW(strMd5ConfigURL);
                 yield return www;
@@ -84,6 +84,15 @@ public class GameUpdateSys : CGameSystem
                         yield break;
                     }
                     byte[] arrData = GzipHelper.GzipDecompress(www.bytes);
+                    if (!string.Equals(Convert.ToHexString(MD5.HashData(arrData)), cMd5Info.strMD5, StringComparison.OrdinalIgnoreCase))
+                    {
+                        Debug.LogError("资源校验出错：" + cMd5Info.strPath);
+                        StartLoadingView.instance.ShowPopup("Network connection failed", () =>
+                        {
+                            CGameRoot.instance.ApplicationExit();
+                        });
+                        yield break;
+                    }
                     string strDirectory = strLocalPath.Substring(0, strLocalPath.LastIndexOf('/'));
                     if (!Directory.Exists(strDirectory))
                     {
@@ -100,6 +109,7 @@ public class GameUpdateSys : CGameSystem
                 {
                     CUility.SerializerObject(Application.persistentDataPath + "/MD5Config", lstNewMD5Info);
                 }
+                CResourceSys.instance.SaveGameConfig();
             }
         }
 

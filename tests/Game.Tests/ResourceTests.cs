@@ -172,12 +172,23 @@ public class ResourceTests
         }
     }
 
-    [Fact]
-    public void MissingFileListShowsPopupWhoseButtonQuits()
+    // 清单缺失、或下载的包与清单的 MD5 不符：弹窗退出，不写坏包，也不存新版本号（下次启动重新更新）
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void MissingFileListOrAPayloadNotMatchingItsMD5ShowsPopupWhoseButtonQuits(bool bTamperPayload)
     {
         string strRoot = TestEnv.NewRoot();
         string strServer = MakeServer(strRoot);
-        File.Delete(strServer + "/Android_v1/MD5Config.xml");
+        string strPayload = strServer + "/Android_v1/AndroidAssets/view/skilltestview";
+        if (bTamperPayload)
+        {
+            File.WriteAllBytes(strPayload, GzipHelper.GzipCompress(new byte[] { 1, 2, 3 }));
+        }
+        else
+        {
+            File.Delete(strServer + "/Android_v1/MD5Config.xml");
+        }
         int nPort;
         using (HttpListener cListener = Serve(strServer, out nPort))
         {
@@ -187,6 +198,9 @@ public class ResourceTests
             Assert.Equal("Network connection failed", objTip.transform.Find("txtContent").GetComponent<UnityEngine.UI.Text>().text);
             objTip.transform.Find("btnClose").GetComponent<EventTriggerListener>().OnPointerClick(null);
             Assert.True(EngineLoop.QuitRequested);
+            Assert.NotEqual(new byte[] { 1, 2, 3 }, File.ReadAllBytes(CResourceSys.GetCacheRoot() + "view/skilltestview"));
+            GameConfig cSaved = (GameConfig)CUility.DeSerializerObject(Application.persistentDataPath + "/GameConfig", typeof(GameConfig));
+            Assert.Equal(0, cSaved.mMinorVersion);
         }
     }
 
